@@ -184,8 +184,7 @@ namespace MelbeNo
             string t;
             string d="";  //for the macrobody
                 
-            // keypress is -1 until Press or Release has been chosen. Until then the grid belongs
-            // to neither list, so nothing is stored.
+            // While keypress is -1 the grid belongs to neither list, so nothing is stored.
             if (keypress == -1) return;
 
             for (int i = 0; i < dataGridView1.Rows.Count; i++)

@@ -759,6 +759,10 @@ namespace MelbeNo
       {
         //Update the main variables, not the datagrid view
         TxtCustom.Text = program.form6.textBox1.Text;
+        MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj = TxtCustom.Text;
+        changes = true;
+        TsSave.Enabled = true;
+        toolStripButton3.Enabled = true;
         MacrojToPressRelease(keynum, layernumj);        
         // Radio buttons are offset by one from keynum, as in the layout code.
         radioButton1_CheckedChanged(radioarray[keynum + 1], null);

@@ -29,6 +29,37 @@ namespace MelbeNo
 		int command = -1;
 		string des="";
 		public bool foundit = true;
+		Program program;
+		string[] asciitochar;
+		string[] asciitodes;
+		string[] devicelist;
+		string[] devicename;
+		MACRO_TABLE[] MyMacroTable;
+		int[] keynumtoscan;
+		byte[] savekeystate;
+		RadioButton[] radioarray;
+		CheckBox[] checkboxarray;
+		string RxString = "";
+		string statusbartext;
+		int RxByte;
+		int keynum;
+		int layernumj;
+		int cnt;
+		int thiskeynum;
+		// Matches RdPress, which is checked at start.
+		int keypress = 0;
+		bool readingmacros;
+		bool autosearch;
+		bool autofind;
+		bool enabled;
+		bool changes;
+		bool cancelsave;
+		bool ichecked;
+		bool tdselected;
+		bool readechoon;
+		Cursor mycursor;
+		Color thiscolor;
+		Control c;
 		public Form1(Program p)
 		{
 			program = p;

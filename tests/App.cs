@@ -1,0 +1,203 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MelbeNo.Tests
+{
+	/// <summary>
+	/// Runs the program's own Main once for all tests, on a UI thread of its own, with the keypad
+	/// stand-in (product 042F) on a pseudo-terminal linked as COM5 in a new working folder.
+	/// </summary>
+	public static class App
+	{
+		static readonly object Gate = new object();
+		static volatile Form1 form1;
+		public static Program Program;
+		public static string Folder;
+		// What the main window showed when it first went idle after Main started.
+		public static int StartKeys;
+		public static bool StartGreen;
+		public static string StartStatus;
+
+		public static Form1 Form1
+		{
+			get
+			{
+				if (form1 == null)
+				{
+					lock (Gate)
+					{
+						if (form1 == null)
+							Start();
+					}
+				}
+				return form1;
+			}
+		}
+
+		static void Start()
+		{
+			Folder = Path.Combine(Path.GetTempPath(), "melbeno-tests-" + Process.GetCurrentProcess().Id);
+			Directory.CreateDirectory(Folder);
+			ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "keypad.py") + "\" 042F COM5");
+			info.WorkingDirectory = Folder;
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			Process keypad = Process.Start(info);
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => keypad.Kill();
+			while (!File.Exists(Path.Combine(Folder, "COM5")))
+				Thread.Sleep(50);
+			Environment.CurrentDirectory = Folder;
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
+			KeypadStandIn.Driver.Register("042F", "COM5");
+			KeypadStandIn.Driver.StartDataReceived();
+			ManualResetEvent ready = new ManualResetEvent(false);
+			Form1 form = null;
+			Thread ui = new Thread(() =>
+			{
+				EventHandler idle = null;
+				idle = (s, e) =>
+				{
+					Application.Idle -= idle;
+					form = (Form1)Application.OpenForms[0];
+					ready.Set();
+				};
+				Application.Idle += idle;
+				Program.Main();
+			});
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
+			if (!ready.WaitOne(60000))
+				throw new TimeoutException("the main window did not start");
+			form1 = form;
+			Ui(() =>
+			{
+				Program = (Program)Get(Form1, "program");
+				StartKeys = Controls<RadioButton>(Form1).Count(r => r.Parent == Form1 && r.Visible);
+				StartGreen = Get<ToolStripMenuItem>("greenToolStripMenuItem").Checked;
+				StartStatus = Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text;
+			});
+		}
+
+		public static void Ui(Action action)
+		{
+			Form1.Invoke(action);
+		}
+
+		public static T Ui<T>(Func<T> func)
+		{
+			return (T)Form1.Invoke(func);
+		}
+
+		public static object Get(object target, string field)
+		{
+			return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+		}
+
+		public static T Get<T>(string field)
+		{
+			return (T)Get(Form1, field);
+		}
+
+		public static void Set(string field, object value)
+		{
+			Form1.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Form1, value);
+		}
+
+		/// <summary>Calls a method of Form1 on the UI thread; a handler gets (Form1, null).</summary>
+		public static object Call(string method, params object[] args)
+		{
+			MethodInfo m = typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			if (args.Length == 0 && m.GetParameters().Length == 2)
+				args = new object[] { Form1, null };
+			try
+			{
+				return Ui(() => m.Invoke(Form1, args));
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		/// <summary>
+		/// Starts a handler that opens modal windows and answers each in turn: the next visible
+		/// window with that title, filled in by fill, then its button clicked.
+		/// </summary>
+		public static void Modal(string method, params Answer[] answers)
+		{
+			MethodInfo m = typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			IAsyncResult run = Form1.BeginInvoke((Action)(() => m.Invoke(Form1, new object[] { Form1, null })));
+			var answered = new System.Collections.Generic.List<Form>();
+			foreach (Answer answer in answers)
+			{
+				Form box = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form1 && f.Visible && f.Text == answer.Title && !answered.Contains(f)), answer.Title);
+				answered.Add(box);
+				Ui(() => answer.Fill?.Invoke(box));
+				Button button = Ui(() => Controls<Button>(box).First(b => b.Text.Replace("&", "") == answer.Button));
+				Form1.BeginInvoke((Action)button.PerformClick);
+			}
+			if (!run.AsyncWaitHandle.WaitOne(60000))
+				throw new TimeoutException(method);
+			try
+			{
+				Form1.EndInvoke(run);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		public static T Wait<T>(Func<T> find, string what, int seconds = 20)
+		{
+			for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
+			{
+				T found = Ui(find);
+				if (found != null && !found.Equals(default(T)))
+					return found;
+			}
+			throw new TimeoutException("waiting for " + what);
+		}
+
+		public static System.Collections.Generic.List<T> Controls<T>(Control parent) where T : Control
+		{
+			var found = new System.Collections.Generic.List<T>();
+			foreach (Control c in parent.Controls)
+			{
+				if (c is T)
+					found.Add((T)c);
+				found.AddRange(Controls<T>(c));
+			}
+			return found;
+		}
+
+		public static string Status
+		{
+			get { return Ui(() => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text); }
+		}
+	}
+
+	public class Answer
+	{
+		public string Title;
+		public string Button;
+		public Action<Form> Fill;
+
+		public Answer(string title, string button, Action<Form> fill = null)
+		{
+			Title = title;
+			Button = button;
+			Fill = fill;
+		}
+	}
+}
