@@ -140,7 +140,8 @@ namespace MelbeNo.Tests
 			var answered = new System.Collections.Generic.List<Form>();
 			foreach (Answer answer in answers)
 			{
-				Form box = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form1 && f.Visible && f.Text == answer.Title && !answered.Contains(f)), answer.Title);
+				Form box = Wait(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form1 && f.Visible && f.Text == answer.Title
+					&& (answer.Again ? f == answered.LastOrDefault() : !answered.Contains(f))), answer.Title);
 				answered.Add(box);
 				Ui(() => answer.Fill?.Invoke(box));
 				Button button = Ui(() => Controls<Button>(box).First(b => b.Text.Replace("&", "") == answer.Button));
@@ -192,12 +193,15 @@ namespace MelbeNo.Tests
 		public string Title;
 		public string Button;
 		public Action<Form> Fill;
+		// Answers the window answered last once more, as a dialog that stays open after a bad entry.
+		public bool Again;
 
-		public Answer(string title, string button, Action<Form> fill = null)
+		public Answer(string title, string button, Action<Form> fill = null, bool again = false)
 		{
 			Title = title;
 			Button = button;
 			Fill = fill;
+			Again = again;
 		}
 	}
 }
