@@ -1117,8 +1117,6 @@ namespace MelbeNo
 
             int l = k;
 
-            j[0] = k;
-
             for (j1 = 0; j1 < layer2 * 2; j1++)
             {
                 if (MyMacroTable[j1].macroj != "")

@@ -170,7 +170,7 @@ namespace MelbeNo
           toolStripStatusLabel1.Text = "No valid device found, make sure it is plugged in and powered up then select Set Port for more options.";
           // Even with no device found, the layout for the wanted model is drawn and the scan codes
           // are assigned, so keys can still be edited.
-          if (friendlyname == "XK-128 VCOM")
+          if (friendlyname == "XK-128 V-COM")
           {
               DisplayXK128();
               piddisplay = pidwanted;
@@ -211,7 +211,7 @@ namespace MelbeNo
             toolStripStatusLabel1.Text = ("Problem opening port");
             CboPort.SelectedIndex = -1;
           }
-          if (friendlyname == "XK-128 VCOM")
+          if (friendlyname == "XK-128 V-COM")
           {
               DisplayXK128();
               return;
@@ -298,8 +298,8 @@ namespace MelbeNo
       // devicelist[1] has one or neither does.
       j--;
       int comMatch = -1;
-      // Only j == 1 passes this test.
-      if (j < 2 && j > 0)
+      // Passes when a model's key was found.
+      if (masterKey != null)
       {
         string[] Devices = masterKey.GetSubKeyNames();
         foreach (string hw in Devices)
@@ -342,7 +342,7 @@ namespace MelbeNo
         toolStripStatusLabel1.Text = "No valid device found, make sure it is plugged in and powered up then select Set Port for more options.";
         // With no device matched, the model named by devicename[j] is shown with its pid fixed in
         // the code.
-        if (devicename[j] == "XK-128 VCOM")
+        if (devicename[j] == "XK-128 V-COM")
         {
           DisplayXK128();
           piddisplay = "0431";
@@ -381,7 +381,7 @@ namespace MelbeNo
           CboPort.SelectedIndex = -1;
           program.form2.CboPortsFound.SelectedIndex = -1;
         }
-        if (devicename[j] == "XK-128 VCOM")
+        if (devicename[j] == "XK-128 V-COM")
         {
           DisplayXK128();
         }

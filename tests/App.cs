@@ -119,14 +119,22 @@ namespace MelbeNo.Tests
 			MethodInfo m = typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 			if (args.Length == 0 && m.GetParameters().Length == 2)
 				args = new object[] { Form1, null };
-			try
+			Exception error = null;
+			object result = Ui(() =>
 			{
-				return Ui(() => m.Invoke(Form1, args));
-			}
-			catch (TargetInvocationException e)
-			{
-				throw e.InnerException;
-			}
+				try
+				{
+					return m.Invoke(Form1, args);
+				}
+				catch (TargetInvocationException e)
+				{
+					error = e.InnerException;
+					return null;
+				}
+			});
+			if (error != null)
+				throw error;
+			return result;
 		}
 
 		/// <summary>
@@ -136,7 +144,18 @@ namespace MelbeNo.Tests
 		public static void Modal(string method, params Answer[] answers)
 		{
 			MethodInfo m = typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-			IAsyncResult run = Form1.BeginInvoke((Action)(() => m.Invoke(Form1, new object[] { Form1, null })));
+			Exception error = null;
+			IAsyncResult run = Form1.BeginInvoke((Action)(() =>
+			{
+				try
+				{
+					m.Invoke(Form1, new object[] { Form1, null });
+				}
+				catch (TargetInvocationException e)
+				{
+					error = e.InnerException;
+				}
+			}));
 			var answered = new System.Collections.Generic.List<Form>();
 			foreach (Answer answer in answers)
 			{
@@ -149,14 +168,8 @@ namespace MelbeNo.Tests
 			}
 			if (!run.AsyncWaitHandle.WaitOne(60000))
 				throw new TimeoutException(method);
-			try
-			{
-				Form1.EndInvoke(run);
-			}
-			catch (TargetInvocationException e)
-			{
-				throw e.InnerException;
-			}
+			if (error != null)
+				throw error;
 		}
 
 		public static T Wait<T>(Func<T> find, string what, int seconds = 20)
