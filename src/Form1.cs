@@ -979,7 +979,7 @@ namespace MelbeNo
 					{
 						pressmacros[j][i] = pressmacros[j][i] + releasekeys.Substring(0, 2) + ", ";
 						pressmacros[j][i] = pressmacros[j][i] + releasekeys.Substring(3, 2) + ", ";
-						releasekeys = releasekeys.Remove(0, 6).Trim();
+						releasekeys = releasekeys.Remove(0, 5).Trim();
 						// A delay ends a run, so an FF header may follow it.
 						first = true;
 					}
@@ -1005,7 +1005,7 @@ namespace MelbeNo
 					{
 						releasemacros[j][i] = releasemacros[j][i] + presskeys.Substring(0, 2) + ", ";
 						releasemacros[j][i] = releasemacros[j][i] + presskeys.Substring(3, 2) + ", ";
-						presskeys = presskeys.Remove(0, 6).Trim();
+						presskeys = presskeys.Remove(0, 5).Trim();
 						first = true;
 					}
 					else
