@@ -13,7 +13,7 @@ namespace MelbeNo.Tests
 		const string EnableBox = "Enable Device for Writing";
 
 		/// <summary>Opens COM5 from the port box, as Set Port does, and waits for the identify reply.</summary>
-		public static void Open()
+		internal static void Open()
 		{
 			App.Ui(() =>
 			{
@@ -43,7 +43,7 @@ namespace MelbeNo.Tests
 		}
 
 		/// <summary>Reads keypad memory with the BF command from the Send box, as hex.</summary>
-		public static string Peek(int address, int count)
+		internal static string Peek(int address, int count)
 		{
 			App.Call("button3_Click");
 			Send("BF" + LowHigh(address) + LowHigh(count) + ";");
@@ -57,7 +57,7 @@ namespace MelbeNo.Tests
 		}
 
 		/// <summary>Writes keypad memory with e0 and bc from the Send box.</summary>
-		public static void Poke(int address, string hex)
+		internal static void Poke(int address, string hex)
 		{
 			Send("e0;");
 			Send("bc" + LowHigh(address) + hex + ";");
@@ -68,7 +68,7 @@ namespace MelbeNo.Tests
 			get { return App.Get<Form1.MACRO_TABLE[]>("MyMacroTable"); }
 		}
 
-		public static void Read()
+		internal static void Read()
 		{
 			App.Set("changes", false);
 			App.Call("toolStripMenuItem1_Click");
