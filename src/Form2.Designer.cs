@@ -84,6 +84,7 @@ namespace MelbeNo
 			this.CboBaudRate.Name = "CboBaudRate";
 			this.CboBaudRate.Size = new System.Drawing.Size(110, 21);
 			this.CboBaudRate.TabIndex = 1;
+			this.CboBaudRate.SelectedIndex = 0;
 			this.CboBaudRate.SelectionChangeCommitted += new System.EventHandler(this.Setting_SelectionChangeCommitted);
 			// 
 			// CboParity
@@ -97,6 +98,7 @@ namespace MelbeNo
 			this.CboParity.Name = "CboParity";
 			this.CboParity.Size = new System.Drawing.Size(110, 21);
 			this.CboParity.TabIndex = 2;
+			this.CboParity.SelectedIndex = 0;
 			this.CboParity.SelectionChangeCommitted += new System.EventHandler(this.Setting_SelectionChangeCommitted);
 			// 
 			// BtnOK
