@@ -195,6 +195,11 @@ namespace MelbeNo.Tests
 			return found;
 		}
 
+		public static Form1.MACRO_TABLE[] Table
+		{
+			get { return Get<Form1.MACRO_TABLE[]>("MyMacroTable"); }
+		}
+
 		public static string Status
 		{
 			get { return Ui(() => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text); }

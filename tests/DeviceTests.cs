@@ -63,11 +63,6 @@ namespace MelbeNo.Tests
 			Send("bc" + LowHigh(address) + hex + ";");
 		}
 
-		static Form1.MACRO_TABLE[] Table
-		{
-			get { return App.Get<Form1.MACRO_TABLE[]>("MyMacroTable"); }
-		}
-
 		internal static void Read()
 		{
 			App.Set("changes", false);
@@ -93,12 +88,12 @@ namespace MelbeNo.Tests
 			Poke(0x120, "2802");
 			Poke(0x220, "00000400FF024142" + "0400");
 			Read();
-			Assert.Equal("00 00 04 00 FF 02 41 42", Table[0].macroj);
-			Assert.Equal("Ascii", Table[0].description[0]);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macroj);
+			Assert.Equal("Ascii", App.Table[0].description[0]);
 			Assert.Equal("41, 42, ", App.Get<System.Collections.ArrayList[]>("pressmacros")[0][0]);
-			Assert.Equal("04", Table[128].macroj);
-			Assert.Equal("Layer Toggle", Table[128].description[1]);
-			Assert.Equal("00 00 00 00", Table[1].macroj);
+			Assert.Equal("04", App.Table[128].macroj);
+			Assert.Equal("Layer Toggle", App.Table[128].description[1]);
+			Assert.Equal("00 00 00 00", App.Table[1].macroj);
 		}
 
 		[Fact]
@@ -107,8 +102,8 @@ namespace MelbeNo.Tests
 			Open();
 			App.Set("changes", false);
 			App.Call("TsNew_Click");
-			Table[1].macroj = "00 00 04 00 FF 02 41 42";
-			Table[129].macroj = "00 00 04 00 FF 02 43 44";
+			App.Table[1].macroj = "00 00 04 00 FF 02 41 42";
+			App.Table[129].macroj = "00 00 04 00 FF 02 43 44";
 			App.Set("enabled", false);
 			App.Modal("toolStripMenuItem3_Click", new Answer(EnableBox, "OK"));
 			Assert.Equal("2002", Peek(0x22, 2));
@@ -116,8 +111,8 @@ namespace MelbeNo.Tests
 			Assert.Equal("00000400FF024142" + "00000400FF024344", Peek(0x220, 16));
 			App.Call("TsNew_Click");
 			Read();
-			Assert.Equal("00 00 04 00 FF 02 41 42", Table[1].macroj);
-			Assert.Equal("00 00 04 00 FF 02 43 44", Table[129].macroj);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[1].macroj);
+			Assert.Equal("00 00 04 00 FF 02 43 44", App.Table[129].macroj);
 		}
 
 		[Fact]

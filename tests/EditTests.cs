@@ -10,18 +10,13 @@ namespace MelbeNo.Tests
 	/// <summary>The editing jobs on the main window, through Form1's own handlers.</summary>
 	public class EditTests
 	{
-		internal static T Control<T>(string name)
-		{
-			return App.Get<T>(name);
-		}
-
 		/// <summary>A new layout, the green layer and the Press list, with key n selected.</summary>
 		internal static void Fresh(int key = 1)
 		{
 			App.Set("changes", false);
 			App.Call("TsNew_Click");
 			App.Call("greenToolStripMenuItem_Click");
-			App.Ui(() => Control<RadioButton>("RdPress").Checked = true);
+			App.Ui(() => App.Get<RadioButton>("RdPress").Checked = true);
 			Select(key);
 		}
 
@@ -37,32 +32,32 @@ namespace MelbeNo.Tests
 
 		internal static string Record(int key, int layer = 0)
 		{
-			return App.Get<Form1.MACRO_TABLE[]>("MyMacroTable")[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj;
+			return App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj;
 		}
 
 		internal static void SetRecord(int key, int layer, string record)
 		{
-			App.Get<Form1.MACRO_TABLE[]>("MyMacroTable")[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj = record;
+			App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj = record;
 			App.Call("MacrojToPressRelease", key - 1, layer);
 		}
 
 		/// <summary>The code column of the grid, new-entry row left out.</summary>
 		static string Codes()
 		{
-			return App.Ui(() => string.Join(" ", Control<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>()
+			return App.Ui(() => string.Join(" ", App.Get<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>()
 				.Where(r => !r.IsNewRow && r.Cells[1].Value != null).Select(r => (string)r.Cells[1].Value)));
 		}
 
 		static string Custom
 		{
-			get { return App.Ui(() => Control<TextBox>("TxtCustom").Text); }
+			get { return App.Ui(() => App.Get<TextBox>("TxtCustom").Text); }
 		}
 
 		static void AtNewRow()
 		{
 			App.Ui(() =>
 			{
-				DataGridView grid = Control<DataGridView>("dataGridView1");
+				DataGridView grid = App.Get<DataGridView>("dataGridView1");
 				grid.CurrentCell = grid[0, grid.Rows.Count - 1];
 			});
 		}
@@ -80,21 +75,21 @@ namespace MelbeNo.Tests
 			SetRecord(3, 1, "00 00 03 00 FF 01 43");
 			App.Call("ColorKeys");
 			Select(3);
-			Assert.Equal("3 Green", App.Ui(() => Control<Label>("LblMacro").Text));
-			Assert.Equal("Description:  Ascii", App.Ui(() => Control<Label>("LblDescription").Text));
+			Assert.Equal("3 Green", App.Ui(() => App.Get<Label>("LblMacro").Text));
+			Assert.Equal("Description:  Ascii", App.Ui(() => App.Get<Label>("LblDescription").Text));
 			Assert.Equal("41 42", Codes());
-			Assert.Equal("A", App.Ui(() => (string)Control<DataGridView>("dataGridView1")[0, 0].Value));
+			Assert.Equal("A", App.Ui(() => (string)App.Get<DataGridView>("dataGridView1")[0, 0].Value));
 
 			App.Call("redToolStripMenuItem_Click");
-			Assert.Equal("3 Red", App.Ui(() => Control<Label>("LblMacro").Text));
+			Assert.Equal("3 Red", App.Ui(() => App.Get<Label>("LblMacro").Text));
 			Assert.Equal("43", Codes());
-			Assert.True(App.Ui(() => Control<ToolStripButton>("toolStripButton7").Checked));
+			Assert.True(App.Ui(() => App.Get<ToolStripButton>("toolStripButton7").Checked));
 			Assert.Equal(SystemColors.ControlDark, App.Ui(() => App.Get<RadioButton[]>("radioarray")[3].BackColor));
 			Assert.Equal(SystemColors.Control, App.Ui(() => App.Get<RadioButton[]>("radioarray")[4].BackColor));
 
 			App.Call("toolStripButton6_Click");
-			Assert.Equal("3 Green", App.Ui(() => Control<Label>("LblMacro").Text));
-			Assert.True(App.Ui(() => Control<ToolStripMenuItem>("greenToolStripMenuItem").Checked));
+			Assert.Equal("3 Green", App.Ui(() => App.Get<Label>("LblMacro").Text));
+			Assert.True(App.Ui(() => App.Get<ToolStripMenuItem>("greenToolStripMenuItem").Checked));
 		}
 
 		[Fact]
@@ -105,7 +100,7 @@ namespace MelbeNo.Tests
 			Select(2);
 			App.Ui(() =>
 			{
-				DataGridView grid = Control<DataGridView>("dataGridView1");
+				DataGridView grid = App.Get<DataGridView>("dataGridView1");
 				grid.CurrentCell = grid[0, 0];
 				grid.BeginEdit(true);
 				grid.EditingControl.Text = "B";
@@ -115,7 +110,7 @@ namespace MelbeNo.Tests
 			Assert.Equal("42", Codes());
 			Assert.Equal("00 00 03 00 FF 01 42", Custom);
 			Assert.Equal("00 00 03 00 FF 01 42", Record(2));
-			Assert.Equal("Description:  Ascii", App.Ui(() => Control<Label>("LblDescription").Text));
+			Assert.Equal("Description:  Ascii", App.Ui(() => App.Get<Label>("LblDescription").Text));
 		}
 
 		[Fact]
@@ -123,21 +118,21 @@ namespace MelbeNo.Tests
 		{
 			Fresh();
 			AtNewRow();
-			App.Ui(() => Control<ToolStripComboBox>("CboAscii2").SelectedIndex = 0x41);
+			App.Ui(() => App.Get<ToolStripComboBox>("CboAscii2").SelectedIndex = 0x41);
 			Press("CboAscii2", Keys.Enter);
 			AtNewRow();
-			App.Ui(() => Control<ToolStripTextBox>("TxtRaw2").Text = "d");
+			App.Ui(() => App.Get<ToolStripTextBox>("TxtRaw2").Text = "d");
 			Press("TxtRaw2", Keys.Enter);
 			AtNewRow();
-			App.Ui(() => Control<TextBox>("TxtRaw3").Text = "7E");
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "7E");
 			App.Call("BtnManual_Click");
 			Assert.Equal("41 0d 7E", Codes());
 			Assert.Equal("00 00 05 00 FF 03 41 0d 7E", Record(1));
 
-			App.Ui(() => Control<TextBox>("TxtRaw3").Text = "FD");
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "FD");
 			App.Call("BtnManual_Click");
 			Assert.Equal("Invalid entry-reserved code for time delay.", App.Status);
-			App.Ui(() => Control<TextBox>("TxtRaw3").Text = "123");
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "123");
 			App.Call("BtnManual_Click");
 			Assert.Equal("Invalid entry.", App.Status);
 			Assert.Equal("00 00 05 00 FF 03 41 0d 7E", Custom);
@@ -155,11 +150,11 @@ namespace MelbeNo.Tests
 			Assert.Equal("00 00 07 00 FF 01 41 FD 05 FD 0A", Record(4));
 
 			// Selecting the 50 ms line loads it into numUpDn; the user then sets 250.
-			App.Ui(() => Control<DataGridView>("dataGridView1").CurrentCell = Control<DataGridView>("dataGridView1")[0, 1]);
-			App.Ui(() => Control<NumericUpDown>("numUpDn").Value = 250);
+			App.Ui(() => App.Get<DataGridView>("dataGridView1").CurrentCell = App.Get<DataGridView>("dataGridView1")[0, 1]);
+			App.Ui(() => App.Get<NumericUpDown>("numUpDn").Value = 250);
 			Assert.Equal("00 00 07 00 FF 01 41 FD 19 FD 0A", Record(4));
 
-			App.Ui(() => Control<DataGridView>("dataGridView1").CurrentCell = Control<DataGridView>("dataGridView1")[0, 0]);
+			App.Ui(() => App.Get<DataGridView>("dataGridView1").CurrentCell = App.Get<DataGridView>("dataGridView1")[0, 0]);
 			App.Call("BtnDelete_Click_1");
 			Assert.Equal("00 00 04 00 FD 19 FD 0A", Custom);
 			App.Call("toolStripMenuItem5_Click");
@@ -172,15 +167,15 @@ namespace MelbeNo.Tests
 			Fresh();
 			SetRecord(5, 0, "00 00 03 00 FF 01 41");
 			Select(5);
-			App.Ui(() => Control<CheckBox>("ChkRepeat").Checked = true);
+			App.Ui(() => App.Get<CheckBox>("ChkRepeat").Checked = true);
 			Assert.Equal("08 00 03 00 FF 01 41", Record(5));
-			App.Ui(() => Control<RadioButton>("RdRelease").Checked = true);
+			App.Ui(() => App.Get<RadioButton>("RdRelease").Checked = true);
 			Assert.Equal("", Codes());
 			AtNewRow();
-			App.Ui(() => Control<TextBox>("TxtRaw3").Text = "42");
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "42");
 			App.Call("BtnManual_Click");
 			Assert.Equal("08 00 03 03 FF 01 41 FF 01 42", Record(5));
-			App.Ui(() => Control<RadioButton>("RdPress").Checked = true);
+			App.Ui(() => App.Get<RadioButton>("RdPress").Checked = true);
 			Assert.Equal("41", Codes());
 		}
 
@@ -188,18 +183,18 @@ namespace MelbeNo.Tests
 		public void FunctionBoxesAssignTheirRecordsAndUntickingClearsTheKey()
 		{
 			Fresh(6);
-			App.Ui(() => Control<CheckBox>("ChkLayerToggle").Checked = true);
+			App.Ui(() => App.Get<CheckBox>("ChkLayerToggle").Checked = true);
 			Assert.Equal("04", Record(6, 0));
 			Assert.Equal("04", Record(6, 1));
-			Assert.Equal("Description: Layer Toggle", App.Ui(() => Control<Label>("LblDescription").Text));
-			App.Ui(() => Control<CheckBox>("ChkRed").Checked = true);
+			Assert.Equal("Description: Layer Toggle", App.Ui(() => App.Get<Label>("LblDescription").Text));
+			App.Ui(() => App.Get<CheckBox>("ChkRed").Checked = true);
 			Assert.Equal("00 00 04 00 FC 02 D5 01", Record(6, 0));
-			Assert.False(App.Ui(() => Control<CheckBox>("ChkLayerToggle").Checked));
-			App.Ui(() => Control<CheckBox>("ChkRed").Checked = false);
+			Assert.False(App.Ui(() => App.Get<CheckBox>("ChkLayerToggle").Checked));
+			App.Ui(() => App.Get<CheckBox>("ChkRed").Checked = false);
 			Assert.Equal("00 00 00 00", Record(6, 0));
 
-			App.Ui(() => Control<CheckBox>("ChkLayerMom").Checked = true);
-			App.Ui(() => Control<CheckBox>("ChkLayerMom").Checked = false);
+			App.Ui(() => App.Get<CheckBox>("ChkLayerMom").Checked = true);
+			App.Ui(() => App.Get<CheckBox>("ChkLayerMom").Checked = false);
 			Assert.Equal("00 00 00 00", Record(6, 1));
 			Assert.True(App.Get<bool>("changes"));
 		}
@@ -211,7 +206,7 @@ namespace MelbeNo.Tests
 			App.Modal("BtnCustom_Click", new Answer("Custom", "OK", f => App.Program.form6.textBox1.Text = "00 00 03 00 FF 01 45"));
 			Assert.Equal("00 00 03 00 FF 01 45", Record(7));
 			Assert.Equal("45", Codes());
-			Assert.True(App.Ui(() => Control<ToolStripButton>("toolStripButton3").Enabled));
+			Assert.True(App.Ui(() => App.Get<ToolStripButton>("toolStripButton3").Enabled));
 
 			App.Modal("BtnCustom_Click", new Answer("Custom", "Cancel", f => App.Program.form6.textBox1.Text = "04"));
 			Assert.Equal("00 00 03 00 FF 01 45", Record(7));
@@ -231,7 +226,7 @@ namespace MelbeNo.Tests
 			SetRecord(8, 0, "00 00 03 00 FF 01 41");
 			App.Call("clearKeyToolStripMenuItem_Click");
 			Assert.Equal("00 00 00 00", Record(8));
-			Assert.Equal("Description:  ", App.Ui(() => Control<Label>("LblDescription").Text));
+			Assert.Equal("Description:  ", App.Ui(() => App.Get<Label>("LblDescription").Text));
 		}
 	}
 }

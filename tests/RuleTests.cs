@@ -7,11 +7,6 @@ namespace MelbeNo.Tests
 	/// <summary>The rules the editing, file and device jobs rest on.</summary>
 	public class RuleTests
 	{
-		static Form1.MACRO_TABLE[] Table
-		{
-			get { return App.Get<Form1.MACRO_TABLE[]>("MyMacroTable"); }
-		}
-
 		[Fact]
 		public void UpdateMacrosEncodesEachRunOfKeysAndEachDelay()
 		{
@@ -36,7 +31,7 @@ namespace MelbeNo.Tests
 		{
 			EditTests.SetRecord(10, 1, record);
 			Assert.Equal(stored, EditTests.Record(10, 1));
-			Assert.Equal(description, Table[App.Get<int[]>("keynumtoscan")[9] + 128].description[1]);
+			Assert.Equal(description, App.Table[App.Get<int[]>("keynumtoscan")[9] + 128].description[1]);
 		}
 
 		[Fact]
@@ -63,7 +58,7 @@ namespace MelbeNo.Tests
 			App.Call("ParseData");
 			Assert.Equal("", App.Get<string>("RxString"));
 			App.Call("FillMacros");
-			Assert.Equal("00 00 04 00 FF 02 41 42", Table[0].macroj);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macroj);
 
 			// Without the echoed read command the reply is left for a later call.
 			App.Set("RxString", Line(0x20, "3E02") + "B8;B8;");

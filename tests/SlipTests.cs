@@ -49,7 +49,7 @@ namespace MelbeNo.Tests
 			DeviceTests.Open();
 			App.Set("changes", false);
 			App.Call("TsNew_Click");
-			Form1.MACRO_TABLE[] table = App.Get<Form1.MACRO_TABLE[]>("MyMacroTable");
+			Form1.MACRO_TABLE[] table = App.Table;
 			table[0].macroj = "";
 			table[1].macroj = "00 00 04 00 FF 02 41 42";
 			App.Set("enabled", false);
@@ -60,7 +60,7 @@ namespace MelbeNo.Tests
 		[Fact]
 		public void AKeyRunAfterADelayReadsBackAsKeys()
 		{
-			App.Get<Form1.MACRO_TABLE[]>("MyMacroTable")[0].macroj = "00 00 08 00 FF 01 41 FD 0A FF 01 42";
+			App.Table[0].macroj = "00 00 08 00 FF 01 41 FD 0A FF 01 42";
 			App.Call("MacrojToPressRelease", 0, 0);
 			Assert.Equal("41, FD, 0A, 42, ", App.Get<System.Collections.ArrayList[]>("pressmacros")[0][0]);
 		}
