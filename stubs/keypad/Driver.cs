@@ -1,6 +1,7 @@
-// Stand-in for the parts of the keypad's Windows USB driver that Mono lacks, not part of the
-// program: it registers the keypad's port in the registry the way the driver would, and raises
-// SerialPort.DataReceived, which Mono never raises, whenever bytes wait on an open port.
+// Stand-in for the keypad and the parts of its Windows driver that Mono lacks, not part of the program.
+// The driver's part: it registers the keypad's port in the registry the way the driver would,
+// and raises SerialPort.DataReceived, which Mono never raises, whenever bytes wait on an open
+// port.
 using System;
 using System.IO.Ports;
 using System.Reflection;

@@ -1,5 +1,6 @@
-// Stand-in for the keypad's Windows driver, not part of the program: registers the keypad and
-// raises DataReceived (see Driver.cs), then runs the program's own Main in this process.
+// Stand-in for the keypad and the parts of its Windows driver that Mono lacks, not part of the program.
+// Registers the keypad and raises DataReceived (see Driver.cs), then runs the program's own
+// Main in this process.
 // Usage: Launcher.exe PRODUCT_ID PORT
 using System;
 

@@ -1,10 +1,10 @@
 #!/usr/bin/env python3
-"""Stand-in for the serial keypad (24 or 128 keys), not the real device.
+"""Stand-in for the keypad and the parts of its Windows driver that Mono lacks, not part of the program.
 
-It opens a pseudo-terminal, links COMn in the current folder to its slave end (Mono's
-SerialPort opens the port name COM5 as the file ./COM5) and answers the commands of
-shared/keypad-protocol.md: echo, D6, D3, D5, B2, B8, BF, e0 and bc, over 4096 bytes of
-memory that start with the factory settings.
+The keypad (24 or 128 keys) itself: it opens a pseudo-terminal, links COMn in the current
+folder to its slave end (Mono's SerialPort opens the port name COM5 as the file ./COM5) and
+answers the commands of shared/keypad-protocol.md: echo, D6, D3, D5, B2, B8, BF, e0 and bc,
+over 4096 bytes of memory that start with the factory settings.
 
 Usage: keypad.py PRODUCT_ID PORT   (PRODUCT_ID 042F, 0430 or 0431; PORT such as COM5)
 """

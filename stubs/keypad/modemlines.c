@@ -1,7 +1,8 @@
 /*
- * Stand-in for the modem lines of the keypad's USB serial port, not part of the program.
- * Loaded with LD_PRELOAD: Mono's SerialPort.Open sets DTR and RTS with the modem-line ioctls,
- * which a pseudo-terminal refuses with ENOTTY. Those four requests then succeed (TIOCMGET
+ * Stand-in for the keypad and the parts of its Windows driver that Mono lacks, not part of the program.
+ * The modem lines of the keypad's USB serial port, loaded with LD_PRELOAD: Mono's
+ * SerialPort.Open sets DTR and RTS with the modem-line ioctls, which a pseudo-terminal refuses
+ * with ENOTTY. Those four requests then succeed (TIOCMGET
  * reports the lines up); every other call, and every call that works, is left as it is.
  */
 #define _GNU_SOURCE
