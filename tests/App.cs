@@ -45,14 +45,16 @@ namespace MelbeNo.Tests
 
 		static void Start()
 		{
-			Folder = Path.Combine(Path.GetTempPath(), "melbeno-tests-" + Process.GetCurrentProcess().Id);
+			// The keypad stand-in ends with this process.
+			Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "keypad-run");
+			if (Directory.Exists(Folder))
+				Directory.Delete(Folder, true);
 			Directory.CreateDirectory(Folder);
 			ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "keypad.py") + "\" 042F COM5");
 			info.WorkingDirectory = Folder;
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
-			Process keypad = Process.Start(info);
-			AppDomain.CurrentDomain.ProcessExit += (s, e) => keypad.Kill();
+			Process.Start(info);
 			while (!File.Exists(Path.Combine(Folder, "COM5")))
 				Thread.Sleep(50);
 			Environment.CurrentDirectory = Folder;
