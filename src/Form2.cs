@@ -21,6 +21,10 @@ namespace MelbeNo
 
 		private void BtnOK_Click(object sender, EventArgs e)
 		{
+			// Passing through -1 closes the port, and selecting the port again makes
+			// CboPort_SelectedIndexChanged reopen it with the new settings.
+			int port = CboPortsFound.SelectedIndex;
+			program.form1.CboPort.SelectedIndex = -1;
 			if (CboBaudRate.SelectedIndex != -1)
 				program.form1.serialPort1.BaudRate = Convert.ToInt32(CboBaudRate.Items[CboBaudRate.SelectedIndex]);
 			switch (CboParity.SelectedIndex)
@@ -35,10 +39,6 @@ namespace MelbeNo
 					program.form1.serialPort1.Parity = Parity.Odd;
 					break;
 			}
-			// Passing through -1 makes CboPort_SelectedIndexChanged reopen the port with the new
-			// settings even when the same port stays selected.
-			int port = CboPortsFound.SelectedIndex;
-			program.form1.CboPort.SelectedIndex = -1;
 			program.form1.CboPort.SelectedIndex = port;
 			Close();
 		}

@@ -12,15 +12,17 @@ namespace MelbeNo.Tests
 	{
 		const string EnableBox = "Enable Device for Writing";
 
-		/// <summary>Opens COM5 from the port box, as Set Port does, and waits for the identify reply.</summary>
+		/// <summary>Opens COM5 with Device > Set Port... and waits for the identify reply.</summary>
 		internal static void Open()
 		{
-			App.Ui(() =>
+			App.Modal("toolStripAutoSearch_Click", new Answer("Set Port", "OK", f =>
 			{
-				ComboBox port = App.Get<ComboBox>("CboPort");
-				port.SelectedIndex = -1;
-				port.SelectedIndex = port.Items.IndexOf("COM5");
-			});
+				Form2 form2 = (Form2)f;
+				form2.CboPortsFound.SelectedIndex = form2.CboPortsFound.Items.IndexOf("COM5");
+				form2.CboBaudRate.SelectedIndex = 0;
+				form2.CboParity.SelectedIndex = 0;
+				form2.BtnOK.Enabled = true;
+			}));
 			App.Wait(() => App.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == "XK-24 VCOM on COM5" ? "" : null, "identify");
 		}
 
