@@ -205,6 +205,11 @@ namespace MelbeNo.Tests
 		{
 			get { return Ui(() => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text); }
 		}
+
+		public static void WaitForStatus(string text)
+		{
+			Wait(() => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == text ? "" : null, "status " + text);
+		}
 	}
 
 	public class Answer

@@ -23,7 +23,7 @@ namespace MelbeNo.Tests
 				form2.CboParity.SelectedIndex = 0;
 				form2.BtnOK.Enabled = true;
 			}));
-			App.Wait(() => App.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == "XK-24 VCOM on COM5" ? "" : null, "identify");
+			App.WaitForStatus("XK-24 VCOM on COM5");
 		}
 
 		/// <summary>Sends text from the advanced panel's Send box.</summary>
@@ -69,7 +69,7 @@ namespace MelbeNo.Tests
 		{
 			App.Set("changes", false);
 			App.Call("toolStripMenuItem1_Click");
-			App.Wait(() => App.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text == "Done reading" ? "" : null, "read");
+			App.WaitForStatus("Done reading");
 		}
 
 		[Fact]
