@@ -293,12 +293,16 @@ namespace MelbeNo
             // Records of two characters or fewer leave the checkbox as it is.
             if ((program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj).Length > 2)
             {
+                // ichecked marks the restore as no edit by the user, so ChkRepeat_CheckedChanged
+                // does not re-encode this key; it is set only when Checked changes.
                 if (program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj.Substring(0, 2) == "08")
                 {
+                    ichecked = !ChkRepeat.Checked;
                     ChkRepeat.Checked = true;
                 }
                 else
                 {
+                    ichecked = ChkRepeat.Checked;
                     ChkRepeat.Checked = false;
                 }
             }
@@ -576,6 +580,7 @@ namespace MelbeNo
                     // The cell text ends in " [msec]", so the number stops one character before
                     // the marker.
                     numUpDn.Value = System.Convert.ToInt32(s.Substring(0, (s.IndexOf("[msec]") - 1)));
+                    tdselected = false;
                     numUpDn.Enabled = true;
                     LblADesc.Text = "Selected: " + "Time Delay"; ;
                 }
@@ -599,6 +604,7 @@ namespace MelbeNo
                 tdselected = true;
                 // tdselected is set so this reset does not write a delay into the empty row.
                 numUpDn.Value = 100;
+                tdselected = false;
             }
         }
 
@@ -699,7 +705,7 @@ namespace MelbeNo
             if (e.KeyCode == Keys.Enter)
             {
                 // One or two hex digits are accepted. A single digit is padded, so "4" becomes
-                // "04". Text that is not hex throws in HexToBin and is rejected by the catch
+                // "04". Text that is not hex throws in Convert.ToByte and is rejected by the catch
                 // below.
                 if (TxtRaw2.Text.Length > 2)
                 {
@@ -717,7 +723,7 @@ namespace MelbeNo
 
                 try
                 {
-                    desc = asciitochar[HexToBin(s)];
+                    desc = asciitochar[Convert.ToByte(s, 16)];
                 }
                 catch
                 {

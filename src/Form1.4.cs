@@ -462,7 +462,7 @@ namespace MelbeNo
       {        
         // Any failure here, whether bad hex or a code outside the table, is reported as an invalid
         // entry.
-        test2 = asciitochar[HexToBin(test1)];
+        test2 = asciitochar[Convert.ToByte(test1, 16)];
       }
       catch
       {
@@ -569,7 +569,9 @@ namespace MelbeNo
 
     private void ChkRepeat_CheckedChanged(object sender, EventArgs e)
     {
-      UpdateMacros();
+      // A change made by code (ichecked set) leaves the key's record as it is.
+      if (!ichecked)
+        UpdateMacros();
       ichecked = false;
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Media;
 using System.Windows.Forms;
 
 namespace MelbeNo
@@ -37,12 +38,18 @@ namespace MelbeNo
 
 		private void BtnOK_Click(object sender, EventArgs e)
 		{
+			int pace;
+			if (!int.TryParse(TxtPace.Text.Trim(), out pace) || pace < 0 || pace > 255)
+			{
+				SystemSounds.Beep.Play();
+				return;
+			}
 			if (!program.form1.enableforwriting())
 				return;
 			// The stored settings from address 01: baud, parity, pace, echo, flow, xon, xoff.
 			string so = "bc0100" + Form1.BinToHex((byte)CboBaudRate.SelectedIndex)
 				+ Form1.BinToHex((byte)CboParity.SelectedIndex)
-				+ Form1.BinToHex(Convert.ToByte(TxtPace.Text))
+				+ Form1.BinToHex((byte)pace)
 				+ (ChkEcho.Checked ? "01" : "00")
 				+ (ChkFlow.Checked ? "01" : "00")
 				+ Form1.BinToHex(Form1.HexToBin(TxtXon.Text))

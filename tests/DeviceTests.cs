@@ -163,6 +163,22 @@ namespace MelbeNo.Tests
 		}
 
 		[Fact]
+		public void DevicePropertiesKeepsTheDialogOpenOnAPaceAbove255()
+		{
+			Open();
+			Poke(1, "05021401011214");
+			App.Modal("toolStripMenuItem2_Click",
+				new Answer("Device Properties", "OK", f =>
+				{
+					((Form3)f).TxtPace.Text = "300";
+					((Form3)f).BtnOK.Enabled = true;
+				}),
+				// Cancel keeps the text, which a later save reads as the pace.
+				new Answer("Device Properties", "Cancel", f => ((Form3)f).TxtPace.Text = "20", again: true));
+			Assert.Equal("05021401011214", Peek(1, 7));
+		}
+
+		[Fact]
 		public void ChangeUnitIdStoresTheIdAndTheNextIdentifyReportsIt()
 		{
 			Open();

@@ -137,6 +137,20 @@ namespace MelbeNo.Tests
 		}
 
 		[Fact]
+		public void TextThatIsNotHexIsRefusedByInsertAndTheRawCode()
+		{
+			Fresh(7);
+			AtNewRow();
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "zz");
+			App.Call("BtnManual_Click");
+			Assert.Equal("Invalid entry.", App.Status);
+			App.Ui(() => App.Get<ToolStripTextBox>("TxtRaw2").Text = "zz");
+			Press("TxtRaw2", Keys.Enter);
+			Assert.Equal("", Codes());
+			Assert.Equal("00 00 00 00", Record(7));
+		}
+
+		[Fact]
 		public void DelaysAreInsertedAndChangedAndLinesDeletedAndCleared()
 		{
 			Fresh();
@@ -160,6 +174,19 @@ namespace MelbeNo.Tests
 		}
 
 		[Fact]
+		public void TheFirstChangeOfADelayThatShowsTheSpinnersValueIsStored()
+		{
+			Fresh(7);
+			AtNewRow();
+			App.Ui(() => App.Get<TextBox>("TxtRaw3").Text = "41");
+			App.Call("BtnManual_Click");
+			App.Call("BtnTimeDelay_Click");
+			App.Ui(() => App.Get<DataGridView>("dataGridView1").CurrentCell = App.Get<DataGridView>("dataGridView1")[0, 1]);
+			App.Ui(() => App.Get<NumericUpDown>("numUpDn").Value = 110);
+			Assert.Equal("00 00 05 00 FF 01 41 FD 0B", Record(7));
+		}
+
+		[Fact]
 		public void RepeatAndTheReleaseListGoIntoTheRecord()
 		{
 			Fresh();
@@ -175,6 +202,21 @@ namespace MelbeNo.Tests
 			Assert.Equal("08 00 03 03 FF 01 41 FF 01 42", Record(5));
 			App.Ui(() => App.Get<RadioButton>("RdPress").Checked = true);
 			Assert.Equal("41", Codes());
+		}
+
+		[Fact]
+		public void SelectingAKeyAfterARepeatKeyKeepsItsFunction()
+		{
+			Fresh(7);
+			SetRecord(7, 0, "00 00 03 00 FF 01 41");
+			Select(7);
+			App.Ui(() => App.Get<CheckBox>("ChkRepeat").Checked = true);
+			Select(14);
+			App.Ui(() => App.Get<CheckBox>("ChkRed").Checked = true);
+			Select(7);
+			Select(14);
+			Assert.Equal("00 00 04 00 FC 02 D5 01", Record(14));
+			Assert.True(App.Ui(() => App.Get<CheckBox>("ChkRed").Checked));
 		}
 
 		[Fact]
