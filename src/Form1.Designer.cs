@@ -157,14 +157,12 @@ namespace MelbeNo
 			this.CboAscii2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.CboAscii2.Name = "CboAscii2";
 			this.CboAscii2.Size = new System.Drawing.Size(180, 23);
-			this.CboAscii2.ToolTipText = "Pick a code, then press Enter";
 			this.CboAscii2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CboAscii2_KeyDown);
 			// 
 			// TxtRaw2
 			// 
 			this.TxtRaw2.Name = "TxtRaw2";
 			this.TxtRaw2.Size = new System.Drawing.Size(100, 23);
-			this.TxtRaw2.ToolTipText = "Type a hex code, then press Enter";
 			this.TxtRaw2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TxtRaw2_KeyDown);
 			// 
 			// addPauseToolStripMenuItem
@@ -927,7 +925,7 @@ namespace MelbeNo
 			this.Controls.Add(this.menuStrip1);
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "Form1";
-			this.Text = "X-keys COM Macro Programming Utility";
+			this.Text = "MelbeNo";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
 			this.Load += new System.EventHandler(this.Form1_Load);

@@ -91,7 +91,7 @@ namespace MelbeNo.Tests
 			App.Call("aboutToolStripMenuItem_Click");
 			Form about = App.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "AboutBox2" && f.Visible), "About");
 			string labels = App.Ui(() => string.Join(" ", App.Controls<Label>(about).Select(l => l.Text)));
-			Assert.Contains("X-keys COM Macro Programming Utility", labels);
+			Assert.Contains("MelbeNo", labels);
 			Assert.Contains("Version 1.0.0", labels);
 			App.Ui(() => about.Close());
 		}
