@@ -15,6 +15,16 @@ namespace MelbeNo.Tests
 		/// <summary>Opens COM5 with Device > Set Port... and waits for the identify reply.</summary>
 		internal static void Open()
 		{
+			// Bytes that a job before left unread would come before the identify reply.
+			App.Call("button3_Click");
+			int count = -1;
+			App.Wait(() =>
+			{
+				int now = App.Get<ListBox>("listBox2").Items.Count;
+				bool quiet = now == count && (!App.Form1.serialPort1.IsOpen || App.Form1.serialPort1.BytesToRead == 0);
+				count = now;
+				return quiet ? "" : null;
+			}, "the port to go quiet");
 			App.Modal("toolStripAutoSearch_Click", new Answer("Set Port", "OK", f =>
 			{
 				Form2 form2 = (Form2)f;
@@ -55,14 +65,20 @@ namespace MelbeNo.Tests
 				foreach (Match line in Regex.Matches(Received(), "BF00[0-9A-F]{6}([0-9A-F]*)\n\r"))
 					data.Append(line.Groups[1].Value);
 				return data.Length == 2 * count ? data.ToString() : null;
-			}, "memory at " + address);
+			}, "memory at " + address, 60);
 		}
 
-		/// <summary>Writes keypad memory with e0 and bc from the Send box.</summary>
+		/// <summary>
+		/// Writes keypad memory with e0 and bc from the Send box, and waits for the echo, so that no
+		/// echo is still arriving when the next job reads the port.
+		/// </summary>
 		internal static void Poke(int address, string hex)
 		{
+			string bc = "bc" + LowHigh(address) + hex + ";";
+			App.Call("button3_Click");
 			Send("e0;");
-			Send("bc" + LowHigh(address) + hex + ";");
+			Send(bc);
+			App.Wait(() => Received().EndsWith(bc + "\n") ? "" : null, "echo of " + bc);
 		}
 
 		internal static void Read()
