@@ -9,6 +9,7 @@ namespace MelbeNo
 		Program program;
 		public bool baudchanged;
 		public bool paritychanged;
+		string openpace;
 
 		public Form3(Program p)
 		{
@@ -36,10 +37,32 @@ namespace MelbeNo
 			BtnOK.Enabled = true;
 		}
 
+		// Form1's Save and Write read the pace from TxtPace as a byte.
+		bool PaceIsValid(out int pace)
+		{
+			return int.TryParse(TxtPace.Text.Trim(), out pace) && pace >= 0 && pace <= 255;
+		}
+
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Visible)
+				openpace = TxtPace.Text;
+			base.OnVisibleChanged(e);
+		}
+
+		// A successful OK leaves a valid pace; any other close puts back the one it opened with.
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			int pace;
+			if (!PaceIsValid(out pace))
+				TxtPace.Text = openpace;
+			base.OnFormClosed(e);
+		}
+
 		private void BtnOK_Click(object sender, EventArgs e)
 		{
 			int pace;
-			if (!int.TryParse(TxtPace.Text.Trim(), out pace) || pace < 0 || pace > 255)
+			if (!PaceIsValid(out pace))
 			{
 				SystemSounds.Beep.Play();
 				return;

@@ -183,15 +183,19 @@ namespace MelbeNo.Tests
 		{
 			Open();
 			Poke(1, "05021401011214");
+			App.Ui(() => App.Program.form3.TxtPace.Text = "7");
 			App.Modal("toolStripMenuItem2_Click",
 				new Answer("Device Properties", "OK", f =>
 				{
 					((Form3)f).TxtPace.Text = "300";
 					((Form3)f).BtnOK.Enabled = true;
 				}),
-				// Cancel keeps the text, which a later save reads as the pace.
-				new Answer("Device Properties", "Cancel", f => ((Form3)f).TxtPace.Text = "20", again: true));
+				new Answer("Device Properties", "Cancel", again: true));
 			Assert.Equal("05021401011214", Peek(1, 7));
+			// Cancel puts back the pace the dialog opened with, which Save reads as a byte.
+			string path = System.IO.Path.Combine(App.Folder, "pace.xkp");
+			App.Modal("TsSaveAs_Click", new Answer("Save As", "Save", f => FileTests.FileName(f, path)));
+			Assert.Contains(" Pace=07 ", System.IO.File.ReadAllLines(path)[1]);
 		}
 
 		[Fact]

@@ -9,7 +9,7 @@ namespace MelbeNo.Tests
 	/// <summary>New, Save, Save As and Open of .xkp files, and the windows around them.</summary>
 	public class FileTests
 	{
-		static void FileName(Form dialog, string path)
+		internal static void FileName(Form dialog, string path)
 		{
 			App.Controls<ComboBox>(dialog).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
 		}
