@@ -452,8 +452,7 @@ namespace MelbeNo
         private void TsSave_Click(object sender, EventArgs e)
         {
             // For "Untitled" the user picks a file. cancelsave lets callers that ask "save
-            // changes?" stop when the dialog is cancelled. For a named file, cancelsave keeps its
-            // previous value.
+            // changes?" stop when the dialog is cancelled; any save that goes ahead clears it.
             if (selectedfile == "Untitled")
             {
                 cancelsave = false;
@@ -463,6 +462,8 @@ namespace MelbeNo
 
                 selectedfile = saveFileDialog1.FileName;
             }
+
+            cancelsave = false;
 
             program.form1.Cursor = Cursors.WaitCursor;
 

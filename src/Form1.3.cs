@@ -144,8 +144,7 @@ namespace MelbeNo
             pressmacros[layernumj][keynum] = "";
             releasemacros[layernumj][keynum] = "";
             MyMacroTable[keynumtoscan[keynum] + layernumj*Layer2Offset].description[layernumj] = "";
-            // Note that the description is read without the layer offset.
-            LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum]].description[layernumj];
+            LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
         }
 
         private void listBox1_Click(object sender, EventArgs e)
@@ -527,7 +526,7 @@ namespace MelbeNo
             // without leaving the cell.
             dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
-            if (dataGridView1.Rows[n].Cells[0].Value != null)
+            if (dataGridView1.Rows[n].Cells[0].Value != null && dataGridView1.Rows[n].Cells[0].Value.ToString() != "")
             {
                 string ascstr = dataGridView1.Rows[n].Cells[0].Value.ToString();
                 // Only the first character counts, and it is cast to a byte, so characters above

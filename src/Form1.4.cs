@@ -130,7 +130,7 @@ namespace MelbeNo
           RegistryKey dev = masterKey.OpenSubKey(hw);
           string keyValue = (string)dev.GetValue("FriendlyName");
           {
-            if (keyValue.IndexOf(friendlyname) != -1)
+            if (keyValue != null && keyValue.IndexOf(friendlyname) != -1)
             {
               // Takes the text between the first "(" and the next ")". A FriendlyName of "Keypad
               // (COM5)" gives "COM5".
@@ -307,7 +307,7 @@ namespace MelbeNo
           RegistryKey dev = masterKey.OpenSubKey(hw);
           string keyValue = (string)dev.GetValue("FriendlyName");
           {
-            if (keyValue.IndexOf(devicename[j]) != -1)
+            if (keyValue != null && keyValue.IndexOf(devicename[j]) != -1)
             {
               rtnFriendlyNameStr = keyValue.Remove(0, keyValue.IndexOf("(") + 1);
               rtnFriendlyNameStr = rtnFriendlyNameStr.Remove(rtnFriendlyNameStr.IndexOf(")", 1));
@@ -690,8 +690,8 @@ namespace MelbeNo
             }
             else
             {
-              reset2 = reset2 + reset.Substring(0, max + rd2) + "\n";
-              reset = reset.Remove(0, max + rd2);
+              reset2 = reset2 + reset.Substring(0, max + rd2 - 2) + "\n";
+              reset = reset.Remove(0, max + rd2 - 2);
             }
           }
           else

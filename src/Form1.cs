@@ -683,7 +683,7 @@ namespace MelbeNo
 
 		private void RbMacros_CheckedChanged(object sender, EventArgs e)
 		{
-			if (RbMacros.Checked == true)
+			if (RbMacros.Checked == true && serialPort1.IsOpen)
 			{
 				serialPort1.WriteLine("\nD311;");
 			}
@@ -691,7 +691,7 @@ namespace MelbeNo
 
 		private void RBGeneral_CheckedChanged(object sender, EventArgs e)
 		{
-			if (RBGeneral.Checked == true)
+			if (RBGeneral.Checked == true && serialPort1.IsOpen)
 			{
 				serialPort1.WriteLine("\nD330;");
 			}
@@ -751,7 +751,7 @@ namespace MelbeNo
 				MyMacroTable[keynumtoscan[i] + Layer2Offset].description[1] = "Ascii";
 				pressmacros[1][i] = passDescription.Trim() + ", " + endkey + ", 0A, ";
 			}
-			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum]].description[layernumj];
+			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
 		}
 
 		private void BtnStoreMacros_Click(object sender, EventArgs e)
@@ -803,7 +803,7 @@ namespace MelbeNo
 			pressmacros[layernumj][keynum] = "";
 			releasemacros[layernumj][keynum] = "";
 			MyMacroTable[keynumtoscan[keynum] + (layernumj * Layer2Offset)].description[layernumj] = "";
-			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum]].description[layernumj];
+			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
 			int numrows = dataGridView1.Rows.Count;
 			// Stops at one row so the grid's new-entry row is kept.
 			while (dataGridView1.Rows.Count > 1)
@@ -841,6 +841,7 @@ namespace MelbeNo
 		private void button6_Click(object sender, EventArgs e)
 		{
 			//enable scanning in iosched
+			if (!serialPort1.IsOpen) return;
 			serialPort1.WriteLine("\ne0;");
 			enabled = true;
 		}
@@ -909,6 +910,14 @@ namespace MelbeNo
 			if (strinput.ToUpper().IndexOf("FC") != -1)
 			{
 				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].description[j] = "Custom";
+				return;
+			}
+
+			// A record shorter than the four-byte header ("00 00 00 00", 11 characters) has no
+			// key lists to split: an empty one is no record, any other is shown as Custom.
+			if (strinput.Length < 11)
+			{
+				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].description[j] = (strinput == "") ? "" : "Custom";
 				return;
 			}
 

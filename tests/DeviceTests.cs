@@ -105,6 +105,9 @@ namespace MelbeNo.Tests
 			Poke(0x20, "2002");
 			Poke(0x120, "2802");
 			Poke(0x220, "00000400FF024142" + "0400");
+			// Entry 2 holds a two-byte record that is no layer code.
+			Poke(0x24, "3002");
+			Poke(0x230, "0201");
 			Read();
 			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macroj);
 			Assert.Equal("Ascii", App.Table[0].description[0]);
@@ -112,6 +115,7 @@ namespace MelbeNo.Tests
 			Assert.Equal("04", App.Table[128].macroj);
 			Assert.Equal("Layer Toggle", App.Table[128].description[1]);
 			Assert.Equal("00 00 00 00", App.Table[1].macroj);
+			Assert.Equal("Custom", App.Table[2].description[0]);
 		}
 
 		[Fact]
@@ -236,6 +240,11 @@ namespace MelbeNo.Tests
 			App.Call("button3_Click");
 			Send("A");
 			App.Wait(() => App.Get<ListBox>("listBox2").Items.Contains("41 (A)") ? "" : null, "41 (A)");
+			// The panel's mode buttons and Enable send nothing while no port is open.
+			App.Ui(() => App.Form1.serialPort1.Close());
+			App.Ui(() => App.Get<RadioButton>("RBGeneral").Checked = true);
+			App.Ui(() => App.Get<RadioButton>("RbMacros").Checked = true);
+			App.Call("button6_Click");
 		}
 	}
 }

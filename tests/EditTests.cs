@@ -109,6 +109,11 @@ namespace MelbeNo.Tests
 			Assert.Equal("00 00 03 00 FF 01 42", Custom);
 			Assert.Equal("00 00 03 00 FF 01 42", Record(2));
 			Assert.Equal("Description:  Ascii", App.Ui(() => App.Get<Label>("LblDescription").Text));
+
+			// Deleting the character stores nothing.
+			App.Ui(() => App.Get<DataGridView>("dataGridView1").EditingControl.Text = "");
+			App.Call("dataGridView1_CurrentCellDirtyStateChanged");
+			Assert.Equal("00 00 03 00 FF 01 42", Record(2));
 		}
 
 		[Fact]
