@@ -17,7 +17,7 @@ namespace MelbeNo
 
     public struct MACRO_TABLE
     {
-      public string macroj;
+      public string macro;
       public string[] description;
     }
 
@@ -734,7 +734,7 @@ namespace MelbeNo
       // MyMacroTable needs at least 300 entries, each with two description strings.
       for (int j = 0; j < 300; j++)//Clear the description
       {
-        MyMacroTable[j].macroj = "";
+        MyMacroTable[j].macro = "";
         MyMacroTable[j].description[0] = "";
         MyMacroTable[j].description[1] = "";
       }
@@ -746,8 +746,8 @@ namespace MelbeNo
         releasemacros[1][j] = "";
         // "00 00 00 00" marks an empty key, in layer 1 and in layer 2 at keynumtoscan[j] +
         // Layer2Offset.
-        MyMacroTable[keynumtoscan[j]].macroj = "00 00 00 00";
-         MyMacroTable[keynumtoscan[j] + Layer2Offset].macroj = "00 00 00 00";
+        MyMacroTable[keynumtoscan[j]].macro = "00 00 00 00";
+         MyMacroTable[keynumtoscan[j] + Layer2Offset].macro = "00 00 00 00";
       }
       toolStripMenuItem3_Click(this, null);
     }
@@ -761,11 +761,11 @@ namespace MelbeNo
       {
         //Update the main variables, not the datagrid view
         TxtCustom.Text = program.form6.textBox1.Text;
-        MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj = TxtCustom.Text;
+        MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro = TxtCustom.Text;
         changes = true;
         TsSave.Enabled = true;
         toolStripButton3.Enabled = true;
-        MacrojToPressRelease(keynum, layernumj);        
+        MacroToPressRelease(keynum, layernum);        
         // Radio buttons are offset by one from keynum, as in the layout code.
         radioButton1_CheckedChanged(radioarray[keynum + 1], null);
         // An empty sequence shows the key in the normal color, and any other sequence shows it

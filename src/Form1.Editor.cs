@@ -22,15 +22,15 @@ namespace MelbeNo
             {
                 keynum = System.Convert.ToInt32(tk) - 1;
 
-                LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj*Layer2Offset].description[layernumj];
+                LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernum*Layer2Offset].description[layernum];
                 string desc = " Green";
-                if (layernumj == 1)
+                if (layernum == 1)
                     desc = " Red";
 
                 LblMacro.Text = tk + desc;
 
-                savepress = (string)program.form1.pressmacros[program.form1.layernumj][program.form1.keynum];
-                saverelease = (string)program.form1.releasemacros[program.form1.layernumj][program.form1.keynum];
+                savepress = (string)program.form1.pressmacros[program.form1.layernum][program.form1.keynum];
+                saverelease = (string)program.form1.releasemacros[program.form1.layernum][program.form1.keynum];
 
                 LoadMacroToListBox();
                 
@@ -46,7 +46,7 @@ namespace MelbeNo
                     }
                 }
 
-                TxtCustom.Text = program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].macroj;
+                TxtCustom.Text = program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro;
 
                 // These strings have to match exactly what ChkLayerToggle_CheckedChanged writes
                 // for each command. Only then is the matching checkbox ticked again when the key
@@ -87,7 +87,7 @@ namespace MelbeNo
                     ChkBLMomentary.Checked = true;
                 }
 
-                if ((MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj]  == "Custom") && (ChkCustom.Checked == false))
+                if ((MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum]  == "Custom") && (ChkCustom.Checked == false))
                 {
                     ichecked = true;
                     ChkCustom.Checked = true;
@@ -140,11 +140,11 @@ namespace MelbeNo
         {
             // "00 00 00 00" is the empty record: no repeat, zero key-down bytes, zero key-up
             // bytes.
-            MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj = "00 00 00 00";
-            pressmacros[layernumj][keynum] = "";
-            releasemacros[layernumj][keynum] = "";
-            MyMacroTable[keynumtoscan[keynum] + layernumj*Layer2Offset].description[layernumj] = "";
-            LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
+            MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro = "00 00 00 00";
+            pressmacros[layernum][keynum] = "";
+            releasemacros[layernum][keynum] = "";
+            MyMacroTable[keynumtoscan[keynum] + layernum*Layer2Offset].description[layernum] = "";
+            LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
         }
 
         private void listBox1_Click(object sender, EventArgs e)
@@ -161,18 +161,18 @@ namespace MelbeNo
 
         private void RdPress_CheckedChanged(object sender, EventArgs e)
         {
-            SaveMacroToArraysj();
+            SaveMacroToArrays();
             keypress = 0;
             LoadMacroToListBox();
         }
 
         private void RdRelease_CheckedChanged(object sender, EventArgs e)
         {
-            SaveMacroToArraysj();
+            SaveMacroToArrays();
             keypress = 1;
             LoadMacroToListBox();
         }
-        private void SaveMacroToArraysj()
+        private void SaveMacroToArrays()
         {
             int n;
             int j;
@@ -218,11 +218,11 @@ namespace MelbeNo
 
             if (keypress == 0)
             {
-                program.form1.pressmacros[program.form1.layernumj][program.form1.keynum] = d;
+                program.form1.pressmacros[program.form1.layernum][program.form1.keynum] = d;
             }
             else if (keypress == 1)
             {
-                program.form1.releasemacros[program.form1.layernumj][program.form1.keynum] = d;
+                program.form1.releasemacros[program.form1.layernum][program.form1.keynum] = d;
             }
         }
 
@@ -241,9 +241,9 @@ namespace MelbeNo
 
             string s = "";
             if (keypress == 1)
-                s = (string)program.form1.releasemacros[program.form1.layernumj][program.form1.keynum];
+                s = (string)program.form1.releasemacros[program.form1.layernum][program.form1.keynum];
             else
-                s = (string)program.form1.pressmacros[program.form1.layernumj][program.form1.keynum];
+                s = (string)program.form1.pressmacros[program.form1.layernum][program.form1.keynum];
             
             int n = s.Length;
 
@@ -290,11 +290,11 @@ namespace MelbeNo
 
             // Only Repeat is restored from the stored record; an 08 lead byte means repeat.
             // Records of two characters or fewer leave the checkbox as it is.
-            if ((program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj).Length > 2)
+            if ((program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro).Length > 2)
             {
                 // ichecked marks the restore as no edit by the user, so ChkRepeat_CheckedChanged
                 // does not re-encode this key; it is set only when Checked changes.
-                if (program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj.Substring(0, 2) == "08")
+                if (program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro.Substring(0, 2) == "08")
                 {
                     ichecked = !ChkRepeat.Checked;
                     ChkRepeat.Checked = true;
@@ -377,24 +377,24 @@ namespace MelbeNo
 
                         LblADesc.Text = "Selected:";
 
-                if (program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].macroj != TxtCustom.Text)
+                if (program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro != TxtCustom.Text)
                 {
                     changes = true;
                     TsSave.Enabled = true;
                     toolStripButton3.Enabled = true;
                 }
 
-                program.form1.pressmacros[program.form1.layernumj][program.form1.keynum] = "";
-                program.form1.releasemacros[program.form1.layernumj][program.form1.keynum] = "";
+                program.form1.pressmacros[program.form1.layernum][program.form1.keynum] = "";
+                program.form1.releasemacros[program.form1.layernum][program.form1.keynum] = "";
 
-                program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].macroj
+                program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro
                     = TxtCustom.Text;
-                program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].description[program.form1.layernumj]
+                program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].description[program.form1.layernum]
                     = des;
                 program.form1.LblDescription.Text = "Description: " + des;
 
                 // l2 is the other colour layer (0 becomes 1, 1 becomes 0).
-                byte l2 = (byte)((~program.form1.layernumj) & 1);
+                byte l2 = (byte)((~program.form1.layernum) & 1);
                             
                 // Layer switching has to work from both layers, so the same command is written to
                 // this key on the other layer too.
@@ -403,16 +403,16 @@ namespace MelbeNo
                     program.form1.pressmacros[l2][program.form1.keynum] = "";
                     program.form1.releasemacros[l2][program.form1.keynum] = "";
 
-                    program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].macroj
+                    program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].macro
                         = TxtCustom.Text;
                     program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].description[l2]
                         = des;
                             
                 }
 
-                string s = program.form1.MyMacroTable[keynumtoscan[keynum] + (l2) * program.form1.Layer2Offset].macroj;
+                string s = program.form1.MyMacroTable[keynumtoscan[keynum] + (l2) * program.form1.Layer2Offset].macro;
 
-                if (program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].macroj == "00 00 00 00") 
+                if (program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro == "00 00 00 00") 
                 {
                     radioarray[keynum + 1].BackColor = SystemColors.Control;
                     TxtCustom.Text = "";
@@ -430,22 +430,22 @@ namespace MelbeNo
                 if (ichecked == false)
                 {
                     des = "";
-                    program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].macroj
+                    program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro
                         = "00 00 00 00";
-                    program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernumj * program.form1.Layer2Offset].description[layernumj]
+                    program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].description[layernum]
                         = "";
                     TxtCustom.Text = "00 00 00 00";
 
-                    program.form1.pressmacros[program.form1.layernumj][program.form1.keynum] = "";
-                    program.form1.releasemacros[program.form1.layernumj][program.form1.keynum] = "";
+                    program.form1.pressmacros[program.form1.layernum][program.form1.keynum] = "";
+                    program.form1.releasemacros[program.form1.layernum][program.form1.keynum] = "";
               
-                    byte l2 = (byte)((~program.form1.layernumj) & 1);
+                    byte l2 = (byte)((~program.form1.layernum) & 1);
                     
                     // command still holds the last checked function, so a layer toggle or
                     // momentary is cleared from both layers, matching how it was set.
                     if ((command == 0) || (command == 1)) //assume layer toggle or momentary
                     {
-                        program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].macroj
+                        program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].macro
                           = "00 00 00 00";
                         program.form1.MyMacroTable[keynumtoscan[keynum] + l2 * program.form1.Layer2Offset].description[l2]
                             = des;
@@ -807,7 +807,7 @@ namespace MelbeNo
 
             // The grid has to be written back into the press or release arrays before they are
             // re-read, otherwise this would encode the previous contents.
-            SaveMacroToArraysj();
+            SaveMacroToArrays();
 
             
             string s = "00 ";
@@ -816,7 +816,7 @@ namespace MelbeNo
             int mdata2 = 0;//# of macro bytes for keyup
             
 
-            string s4 = (string)(program.form1.pressmacros[program.form1.layernumj][program.form1.keynum]);
+            string s4 = (string)(program.form1.pressmacros[program.form1.layernum][program.form1.keynum]);
 
             //remove all "," KEY DOWN
             index = s4.IndexOf(",");
@@ -827,7 +827,7 @@ namespace MelbeNo
             }
             s4 = s4.Trim();
 
-            string s5 = (string)(program.form1.releasemacros[program.form1.layernumj][program.form1.keynum]);
+            string s5 = (string)(program.form1.releasemacros[program.form1.layernum][program.form1.keynum]);
 
             //KEY UP
             index = s5.IndexOf(",");
@@ -1025,18 +1025,18 @@ namespace MelbeNo
 
             s = s.Trim();
 
-            if (program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj != s)
+            if (program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro != s)
             {
                 changes = true;
                 TsSave.Enabled = true;
                 toolStripButton3.Enabled = true;
             }
 
-            program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj = s;
-            program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[program.form1.layernumj] = "Ascii";
+            program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro = s;
+            program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[program.form1.layernum] = "Ascii";
             program.form1.LblDescription.Text = "Description:  " + "Ascii";
 
-            TxtCustom.Text = program.form1.MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].macroj;
+            TxtCustom.Text = program.form1.MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].macro;
 
             if ((s == "00 00 00 00") || (s == ""))
             {
@@ -1109,7 +1109,7 @@ namespace MelbeNo
             // layout is loaded.
             for (int i = 0; i < (300); i++) //clear the macro tables
             {
-                MyMacroTable[i].macroj = "";
+                MyMacroTable[i].macro = "";
                 MyMacroTable[i].description[0] = "";
                 MyMacroTable[i].description[1] = "";
             }
@@ -1161,7 +1161,7 @@ namespace MelbeNo
 
             for (int i = 0; i < (300); i++) //clear the macro tables
             {
-                MyMacroTable[i].macroj = "";
+                MyMacroTable[i].macro = "";
                 MyMacroTable[i].description[0] = "";
                 MyMacroTable[i].description[1] = "";
             }

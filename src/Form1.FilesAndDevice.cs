@@ -16,7 +16,7 @@ namespace MelbeNo
 
         /// <summary>
         /// Rebuilds a device memory image from the hex lines collected in readmacros, then walks
-        /// the key map in that image to fill macroj for every programmed key. Each key-map entry is
+        /// the key map in that image to fill macro for every programmed key. Each key-map entry is
         /// a two-byte little-endian address of that key's macro in the same image.
         /// </summary>
         private void FillMacros()
@@ -75,7 +75,7 @@ namespace MelbeNo
             for (i = (int)KeyMapStart; i < j; i = i + 2)
             {
                 // An entry whose two bytes are both zero marks an unprogrammed key and is skipped,
-                // so that key's macroj keeps whatever the caller set beforehand.
+                // so that key's macro keeps whatever the caller set beforehand.
                 byte t = (byte)(blk[i] | blk[i + 1]);
                 if (t != 0)
                 {
@@ -105,18 +105,18 @@ namespace MelbeNo
                     // reads it.
                     if (k > u) { u = k; }
 
-                    MyMacroTable[k].macroj = "";
+                    MyMacroTable[k].macro = "";
 
                     for (int q = 0; q < N; q++)
                     {
                         string r = BinToHex(blk[adr + q]);
-                        MyMacroTable[k].macroj += r;
-                        MyMacroTable[k].macroj += " ";
+                        MyMacroTable[k].macro += r;
+                        MyMacroTable[k].macro += " ";
                     }
 
-                    // Trim drops the space left after the last byte, so macroj reads as "XX YY
+                    // Trim drops the space left after the last byte, so macro reads as "XX YY
                     // ZZ".
-                    MyMacroTable[k].macroj = MyMacroTable[k].macroj.Trim();
+                    MyMacroTable[k].macro = MyMacroTable[k].macro.Trim();
 
                 }
             }
@@ -246,7 +246,7 @@ namespace MelbeNo
                     // blocks. Otherwise macros read from the file would be wiped.
                     for (int n = 0; n < 300; n++)
                     {
-                        MyMacroTable[n].macroj = "";
+                        MyMacroTable[n].macro = "";
                         MyMacroTable[n].description[0] = "";
                         MyMacroTable[n].description[1] = "";
                     }
@@ -259,8 +259,8 @@ namespace MelbeNo
                        releasemacros[1][n] = "";
                        // Every physical key starts as the empty macro "00 00 00 00", so keys the
                        // file does not list show as unprogrammed instead of blank.
-                       MyMacroTable[keynumtoscan[n]].macroj = "00 00 00 00";
-                       MyMacroTable[keynumtoscan[n] + Layer2Offset].macroj = "00 00 00 00";
+                       MyMacroTable[keynumtoscan[n]].macro = "00 00 00 00";
+                       MyMacroTable[keynumtoscan[n] + Layer2Offset].macro = "00 00 00 00";
                     }
 
                 }
@@ -391,11 +391,11 @@ namespace MelbeNo
                                 // the "}".
                                 j = HexToBin(sLine.Substring(0, 2));
 
-                                MyMacroTable[j + i].macroj = sLine.Substring(4);
+                                MyMacroTable[j + i].macro = sLine.Substring(4);
 
-                                j1 = MyMacroTable[j + i].macroj.IndexOf("}");
-                                MyMacroTable[j + i].macroj = MyMacroTable[j + i].macroj.Remove(j1);
-                                MyMacroTable[j + i].macroj = MyMacroTable[j + i].macroj.ToUpper();
+                                j1 = MyMacroTable[j + i].macro.IndexOf("}");
+                                MyMacroTable[j + i].macro = MyMacroTable[j + i].macro.Remove(j1);
+                                MyMacroTable[j + i].macro = MyMacroTable[j + i].macro.ToUpper();
                             }
                         }
                     }
@@ -409,7 +409,7 @@ namespace MelbeNo
 
             // The table is packed and the keys are recoloured only after the whole file is read,
             // then the current key is shown again.
-            PackScanTablej();
+            MacrosToPressRelease();
 
             Text = appname + " - " + Path.GetFileName(selectedfile);
 
@@ -436,7 +436,7 @@ namespace MelbeNo
                 // next one overwrites them.
                 thiskeynum = j1;
 
-                if (MyMacroTable[keynumtoscan[j1] + layernumj * Layer2Offset].macroj == "00 00 00 00" || MyMacroTable[keynumtoscan[j1] + layernumj * Layer2Offset].macroj == "")
+                if (MyMacroTable[keynumtoscan[j1] + layernum * Layer2Offset].macro == "00 00 00 00" || MyMacroTable[keynumtoscan[j1] + layernum * Layer2Offset].macro == "")
                 {
                     thiscolor = System.Drawing.SystemColors.Control;
                 }
@@ -549,10 +549,10 @@ namespace MelbeNo
             {
                 for (int j1 = 0; j1 < layer2; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         s = BinToHex((byte)j1) + " {" +
-                            MyMacroTable[j1].macroj.Trim() + "}";
+                            MyMacroTable[j1].macro.Trim() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -563,12 +563,12 @@ namespace MelbeNo
 
                 for (int j1 = layer2; j1 < 300; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         // A slot of 384 or more would wrap when cast to a byte. Here the loop
                         // stops at 299, so L2 numbers reach at most 0xAB.
                         s = BinToHex((byte)(j1 - layer2)) + " {" +
-                            MyMacroTable[j1].macroj.Trim() + "}";
+                            MyMacroTable[j1].macro.Trim() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -580,10 +580,10 @@ namespace MelbeNo
             {
                 for (int j1 = 0; j1 < 300; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         s = BinToHex((byte)j1) + " {" +
-                            MyMacroTable[j1].macroj.Trim() + "}";
+                            MyMacroTable[j1].macro.Trim() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -694,10 +694,10 @@ namespace MelbeNo
             {
                 for (int j1 = 0; j1 < layer2; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         s = BinToHex((byte)j1) + " {" +
-                            MyMacroTable[j1].macroj.Trim().ToUpper() + "}";
+                            MyMacroTable[j1].macro.Trim().ToUpper() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -708,10 +708,10 @@ namespace MelbeNo
 
                 for (int j1 = layer2; j1 < 300; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         s = BinToHex((byte)(j1 - layer2)) + " {" +
-                            MyMacroTable[j1].macroj.Trim().ToUpper() + "}";
+                            MyMacroTable[j1].macro.Trim().ToUpper() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -723,10 +723,10 @@ namespace MelbeNo
             {
                 for (int j1 = 0; j1 < 300; j1++)
                 {
-                    if (MyMacroTable[j1].macroj != "")
+                    if (MyMacroTable[j1].macro != "")
                     {
                         s = BinToHex((byte)j1) + " {" +
-                            MyMacroTable[j1].macroj.Trim().ToUpper() + "}";
+                            MyMacroTable[j1].macro.Trim().ToUpper() + "}";
                         objWriter.WriteLine(s);
                     }
                 }
@@ -776,7 +776,7 @@ namespace MelbeNo
 
             for (int j1 = 0; j1 < 300; j1++)
             {
-                MyMacroTable[j1].macroj = "";
+                MyMacroTable[j1].macro = "";
                 MyMacroTable[j1].description[0] = "";
                 MyMacroTable[j1].description[1] = "";
             }
@@ -787,8 +787,8 @@ namespace MelbeNo
                 pressmacros[1][j1] = "";
                 releasemacros[0][j1] = "";
                 releasemacros[1][j1] = "";
-                MyMacroTable[keynumtoscan[j1]].macroj = "00 00 00 00";
-                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macroj = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1]].macro = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macro = "00 00 00 00";
             }
 
             // Clearing the keypad also writes the now-empty tables to the device, and that write
@@ -839,7 +839,7 @@ namespace MelbeNo
             {
                 MyMacroTable[j1].description[0] = "";
                 MyMacroTable[j1].description[1] = "";
-                MyMacroTable[j1].macroj = "";
+                MyMacroTable[j1].macro = "";
             }
 
             for (int j1 = 0; j1 < MacroTableLen; j1++)
@@ -856,8 +856,8 @@ namespace MelbeNo
                     releasemacros[0][j1] = "";
                     releasemacros[1][j1] = "";
                 }
-                MyMacroTable[keynumtoscan[j1]].macroj = "00 00 00 00";
-                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macroj = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1]].macro = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macro = "00 00 00 00";
             }
 
             readmacros.Clear();
@@ -1026,7 +1026,7 @@ namespace MelbeNo
 
             for (int j1 = 0; j1 < 300; j1++)
             {
-                MyMacroTable[j1].macroj = "";
+                MyMacroTable[j1].macro = "";
                 MyMacroTable[j1].description[0] = "";
                 MyMacroTable[j1].description[1] = "";
             }
@@ -1037,8 +1037,8 @@ namespace MelbeNo
                 pressmacros[1][j1] = "";
                 releasemacros[0][j1] = "";
                 releasemacros[1][j1] = "";
-                MyMacroTable[keynumtoscan[j1]].macroj = "00 00 00 00";
-                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macroj = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1]].macro = "00 00 00 00";
+                MyMacroTable[keynumtoscan[j1] + Layer2Offset].macro = "00 00 00 00";
             }
 
             while (dataGridView1.Rows.Count > 1)
@@ -1120,11 +1120,11 @@ namespace MelbeNo
 
             for (j1 = 0; j1 < layer2 * 2; j1++)
             {
-                if (MyMacroTable[j1].macroj != "")
+                if (MyMacroTable[j1].macro != "")
                 {
                     // A key holding the empty macro gets address 0, which the reader treats as
                     // unprogrammed.
-                    if (MyMacroTable[j1].macroj == "00 00 00 00")
+                    if (MyMacroTable[j1].macro == "00 00 00 00")
                     {
                         j[j1] = 0;
                     }
@@ -1135,7 +1135,7 @@ namespace MelbeNo
                         // gives n. For example "01 02 03" is 8 characters, giving 3 bytes. This
                         // only holds for single-spaced text, and the same spacing is assumed when
                         // the byte stream is cut below.
-                        l += (int)(MyMacroTable[j1].macroj.Length + 1) / 3;
+                        l += (int)(MyMacroTable[j1].macro.Length + 1) / 3;
                     }
                 }
 
@@ -1183,7 +1183,7 @@ namespace MelbeNo
             {
                 if (j[j2] != 0)
                 {
-                    deep = deep + MyMacroTable[j2].macroj.Trim().ToUpper() + " ";
+                    deep = deep + MyMacroTable[j2].macro.Trim().ToUpper() + " ";
                 }
             }
 
@@ -1263,10 +1263,10 @@ namespace MelbeNo
             toolStripButton6.Checked = true;
             toolStripButton7.Checked = false;
 
-            layernumj = 0;
+            layernum = 0;
             // The description is read at the layer's table slot. Layer 1 uses description[0] and
             // layer 2 uses description[1].
-            LblDescription.Text = "Description: " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
+            LblDescription.Text = "Description: " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
             ColorKeys();
             radioButton1_CheckedChanged(radioarray[keynum + 1], null);
 
@@ -1279,8 +1279,8 @@ namespace MelbeNo
             toolStripButton6.Checked = false;
             toolStripButton7.Checked = true;
 
-            layernumj = 1;
-            LblDescription.Text = "Description: " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
+            layernum = 1;
+            LblDescription.Text = "Description: " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
             ColorKeys();
             radioButton1_CheckedChanged(radioarray[keynum + 1], null);
         }

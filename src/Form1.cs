@@ -43,7 +43,7 @@ namespace MelbeNo
 		string statusbartext;
 		int RxByte;
 		int keynum;
-		int layernumj;
+		int layernum;
 		int cnt;
 		int thiskeynum;
 		// Matches RdPress, which is checked at start.
@@ -82,7 +82,7 @@ namespace MelbeNo
 				MyMacroTable[i].description = new string[2];
 				MyMacroTable[i].description[0] = "";
 				MyMacroTable[i].description[1] = "";
-				MyMacroTable[i].macroj = "";
+				MyMacroTable[i].macro = "";
 			}
 			keynumtoscan = new int[300];
 			savekeystate = new byte[300];
@@ -139,7 +139,7 @@ namespace MelbeNo
 			CboKey.SelectedIndex = 0;
 			toolStripButton6.Checked = true;
 			keynum = 0;
-			layernumj = 0;
+			layernum = 0;
 			// Radio buttons are indexed by their Tag. Tags must be integers below 129, and index 0
 			// is not used by the code that reads radioarray[keynum + 1].
 			radioarray = new RadioButton[129];
@@ -367,7 +367,7 @@ namespace MelbeNo
                     readingmacros = false;
                     ParseData();
                     FillMacros();
-                    PackScanTablej();
+                    MacrosToPressRelease();
                     // DataReceived runs on a serial port worker thread, so every control update
                     // goes through Invoke onto the UI thread.
                     this.Invoke(new EventHandler(ChangeCboKey));
@@ -700,8 +700,8 @@ namespace MelbeNo
 		private void BtnFillAll_Click(object sender, EventArgs e)
 		{
 			//numeric testing
-			MyMacroTable[0].macroj = "04";
-			MyMacroTable[0 + 128].macroj = "04";
+			MyMacroTable[0].macro = "04";
+			MyMacroTable[0 + 128].macro = "04";
 			MyMacroTable[0].description[0] = "Layer Toggle";
 			MyMacroTable[0 + 128].description[1] = "Layer Toggle";
 			string[] key = new string[14];
@@ -743,15 +743,15 @@ namespace MelbeNo
 				// Removes the leading comma left by the first ", " join.
 				passDescription = passDescription.Remove(0, 1);
 				//press
-				MyMacroTable[keynumtoscan[i]].macroj = "00 00 " + BinToHex((byte)(len + 2 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1)) + " " + macro.Trim() + " 0A";
+				MyMacroTable[keynumtoscan[i]].macro = "00 00 " + BinToHex((byte)(len + 2 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1)) + " " + macro.Trim() + " 0A";
 				MyMacroTable[keynumtoscan[i]].description[0] = "Ascii";
 				pressmacros[0][i] = passDescription.Trim() + ", 0A, ";
                 //press2
-				MyMacroTable[keynumtoscan[i] + Layer2Offset].macroj = "00 00 " + BinToHex((byte)(len + 2 + 1 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1 + 1)) + " " + macro.Trim() + " " + endkey + " 0A";
+				MyMacroTable[keynumtoscan[i] + Layer2Offset].macro = "00 00 " + BinToHex((byte)(len + 2 + 1 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1 + 1)) + " " + macro.Trim() + " " + endkey + " 0A";
 				MyMacroTable[keynumtoscan[i] + Layer2Offset].description[1] = "Ascii";
 				pressmacros[1][i] = passDescription.Trim() + ", " + endkey + ", 0A, ";
 			}
-			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
+			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
 		}
 
 		private void BtnStoreMacros_Click(object sender, EventArgs e)
@@ -792,18 +792,18 @@ namespace MelbeNo
 		{
 			// "00 00 00 00" stands for an empty macro; the save buttons are enabled only when
 			// clearing actually changes the stored entry.
-			if (MyMacroTable[keynumtoscan[keynum] + (layernumj * Layer2Offset)].macroj != "00 00 00 00")
+			if (MyMacroTable[keynumtoscan[keynum] + (layernum * Layer2Offset)].macro != "00 00 00 00")
 			{
 				changes = true;
 				TsSave.Enabled = true;
 				toolStripButton3.Enabled = true;
 			}
 			// The table index adds Layer2Offset for layer 2, so key 0 on layer 2 is entry 128.
-			MyMacroTable[keynumtoscan[keynum] + (layernumj * Layer2Offset)].macroj = "00 00 00 00";
-			pressmacros[layernumj][keynum] = "";
-			releasemacros[layernumj][keynum] = "";
-			MyMacroTable[keynumtoscan[keynum] + (layernumj * Layer2Offset)].description[layernumj] = "";
-			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernumj * Layer2Offset].description[layernumj];
+			MyMacroTable[keynumtoscan[keynum] + (layernum * Layer2Offset)].macro = "00 00 00 00";
+			pressmacros[layernum][keynum] = "";
+			releasemacros[layernum][keynum] = "";
+			MyMacroTable[keynumtoscan[keynum] + (layernum * Layer2Offset)].description[layernum] = "";
+			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
 			int numrows = dataGridView1.Rows.Count;
 			// Stops at one row so the grid's new-entry row is kept.
 			while (dataGridView1.Rows.Count > 1)
@@ -826,7 +826,7 @@ namespace MelbeNo
 					}
 				}
 			}
-			TxtCustom.Text = MyMacroTable[keynumtoscan[keynum] + (layernumj * Layer2Offset)].macroj;
+			TxtCustom.Text = MyMacroTable[keynumtoscan[keynum] + (layernum * Layer2Offset)].macro;
 			radioarray[keynum + 1].BackColor = SystemColors.Control;
 		}
 
@@ -850,13 +850,13 @@ namespace MelbeNo
 		{
 		}
 
-		private void PackScanTablej()
+		private void MacrosToPressRelease()
 		{
 			for (int i = 0; i < MacroTableLen; i++)
 			{
 				for (int j = 0; j < 2; j++)
 				{
-					MacrojToPressRelease(i, j);
+					MacroToPressRelease(i, j);
 				}
 			}
 		}
@@ -866,22 +866,22 @@ namespace MelbeNo
 		/// shown in the editor, and sets the key's description. The string is space-separated hex
 		/// bytes, so byte n starts at character 3*n.
 		/// </summary>
-		private void MacrojToPressRelease(int i, int j) //V0055
+		private void MacroToPressRelease(int i, int j) //V0055
 		{
 			pressmacros[j][i] = "";
 			releasemacros[j][i] = "";
-			string strinput = MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macroj;
+			string strinput = MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macro;
 			// The one-byte layer codes are checked before any Substring call below, because those
 			// strings are too short to index at characters 6 and 9.
 			if (strinput == "04 00" || strinput == "04")
 			{
-				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macroj = "04";
+				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macro = "04";
 				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].description[j] = "Layer Toggle";
 				return;
 			}
 			if (strinput == "02 00" || strinput == "02")
 			{
-				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macroj = "02";
+				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].macro = "02";
 				MyMacroTable[keynumtoscan[i] + j * Layer2Offset].description[j] = "Layer Momentary";
 				return;
 			}

@@ -109,12 +109,12 @@ namespace MelbeNo.Tests
 			Poke(0x24, "3002");
 			Poke(0x230, "0201");
 			Read();
-			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macroj);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macro);
 			Assert.Equal("Ascii", App.Table[0].description[0]);
 			Assert.Equal("41, 42, ", App.Get<System.Collections.ArrayList[]>("pressmacros")[0][0]);
-			Assert.Equal("04", App.Table[128].macroj);
+			Assert.Equal("04", App.Table[128].macro);
 			Assert.Equal("Layer Toggle", App.Table[128].description[1]);
-			Assert.Equal("00 00 00 00", App.Table[1].macroj);
+			Assert.Equal("00 00 00 00", App.Table[1].macro);
 			Assert.Equal("Custom", App.Table[2].description[0]);
 		}
 
@@ -124,8 +124,8 @@ namespace MelbeNo.Tests
 			Open();
 			App.Set("changes", false);
 			App.Call("TsNew_Click");
-			App.Table[1].macroj = "00 00 04 00 FF 02 41 42";
-			App.Table[129].macroj = "00 00 04 00 FF 02 43 44";
+			App.Table[1].macro = "00 00 04 00 FF 02 41 42";
+			App.Table[129].macro = "00 00 04 00 FF 02 43 44";
 			App.Set("enabled", false);
 			App.Modal("toolStripMenuItem3_Click", new Answer(EnableBox, "OK"));
 			Assert.Equal("2002", Peek(0x22, 2));
@@ -133,8 +133,8 @@ namespace MelbeNo.Tests
 			Assert.Equal("00000400FF024142" + "00000400FF024344", Peek(0x220, 16));
 			App.Call("TsNew_Click");
 			Read();
-			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[1].macroj);
-			Assert.Equal("00 00 04 00 FF 02 43 44", App.Table[129].macroj);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[1].macro);
+			Assert.Equal("00 00 04 00 FF 02 43 44", App.Table[129].macro);
 		}
 
 		[Fact]

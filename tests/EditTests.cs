@@ -30,13 +30,13 @@ namespace MelbeNo.Tests
 
 		internal static string Record(int key, int layer = 0)
 		{
-			return App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj;
+			return App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macro;
 		}
 
 		internal static void SetRecord(int key, int layer, string record)
 		{
-			App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macroj = record;
-			App.Call("MacrojToPressRelease", key - 1, layer);
+			App.Table[App.Get<int[]>("keynumtoscan")[key - 1] + 128 * layer].macro = record;
+			App.Call("MacroToPressRelease", key - 1, layer);
 		}
 
 		/// <summary>The code column of the grid, new-entry row left out.</summary>

@@ -26,7 +26,7 @@ namespace MelbeNo.Tests
 		[InlineData("00 00 03 00 FC 01 B9", "00 00 03 00 FC 01 B9", "Custom")]
 		[InlineData("00 00 01 00", "00 00 01 00", "Custom")]
 		[InlineData("00 00 00 00", "00 00 00 00", "")]
-		public void MacrojToPressReleaseNamesTheFixedRecords(string record, string stored, string description)
+		public void MacroToPressReleaseNamesTheFixedRecords(string record, string stored, string description)
 		{
 			EditTests.SetRecord(10, 1, record);
 			Assert.Equal(stored, EditTests.Record(10, 1));
@@ -34,7 +34,7 @@ namespace MelbeNo.Tests
 		}
 
 		[Fact]
-		public void MacrojToPressReleaseSplitsKeyDownAndKeyUpBytes()
+		public void MacroToPressReleaseSplitsKeyDownAndKeyUpBytes()
 		{
 			EditTests.SetRecord(11, 0, "00 00 05 03 FF 01 41 FD 0A FF 01 42");
 			Assert.Equal("41, FD, 0A, ", App.Get<ArrayList[]>("pressmacros")[0][10]);
@@ -57,7 +57,7 @@ namespace MelbeNo.Tests
 			App.Call("ParseData");
 			Assert.Equal("", App.Get<string>("RxString"));
 			App.Call("FillMacros");
-			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macroj);
+			Assert.Equal("00 00 04 00 FF 02 41 42", App.Table[0].macro);
 
 			// Without the echoed read command the reply is left for a later call.
 			App.Set("RxString", Line(0x20, "3E02") + "B8;B8;");

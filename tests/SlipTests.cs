@@ -50,8 +50,8 @@ namespace MelbeNo.Tests
 			App.Set("changes", false);
 			App.Call("TsNew_Click");
 			Form1.MACRO_TABLE[] table = App.Table;
-			table[0].macroj = "";
-			table[1].macroj = "00 00 04 00 FF 02 41 42";
+			table[0].macro = "";
+			table[1].macro = "00 00 04 00 FF 02 41 42";
 			App.Set("enabled", false);
 			App.Modal("toolStripMenuItem3_Click", new Answer("Enable Device for Writing", "OK"));
 			Assert.Equal("00002002", DeviceTests.Peek(0x20, 4));
@@ -60,8 +60,8 @@ namespace MelbeNo.Tests
 		[Fact]
 		public void AKeyRunAfterADelayReadsBackAsKeys()
 		{
-			App.Table[0].macroj = "00 00 08 00 FF 01 41 FD 0A FF 01 42";
-			App.Call("MacrojToPressRelease", 0, 0);
+			App.Table[0].macro = "00 00 08 00 FF 01 41 FD 0A FF 01 42";
+			App.Call("MacroToPressRelease", 0, 0);
 			Assert.Equal("41, FD, 0A, 42, ", App.Get<System.Collections.ArrayList[]>("pressmacros")[0][0]);
 		}
 	}
