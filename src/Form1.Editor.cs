@@ -179,8 +179,6 @@ namespace MelbeNo
             int time;
             
             string value;
-            string s;
-            string t;
             string d="";  //for the macrobody
                 
             // While keypress is -1 the grid belongs to neither list, so nothing is stored.
@@ -230,8 +228,6 @@ namespace MelbeNo
         {
             int i;
 
-            int d = dataGridView1.Rows.Count;
-
             // The last row is left in place because it is the grid's new-entry row, which cannot
             // be removed.
             while (dataGridView1.Rows.Count > 1)
@@ -265,7 +261,7 @@ namespace MelbeNo
                         UInt16 tim = HexToBin(s.Substring(0, 2));
                         s = s.Remove(0, i + 1).Trim();
                         dataGridView1.Rows.Add();
-                        dataGridView1[1, q].Value = (UInt16)(tim*10) + " [msec]";
+                        dataGridView1[1, q].Value = tim * 10 + " [msec]";
                        
                         q++;
                     }
@@ -332,8 +328,6 @@ namespace MelbeNo
             bool si = cb.Checked;
 
             string t = cb.Tag.ToString();
-
-            int tag = System.Convert.ToInt32(t);
 
             // The function checkboxes act as one exclusive group. The others are cleared with
             // ichecked set, so their handlers do not clear this key.
@@ -409,8 +403,6 @@ namespace MelbeNo
                         = des;
                             
                 }
-
-                string s = program.form1.MyMacroTable[keynumtoscan[keynum] + (l2) * program.form1.Layer2Offset].macro;
 
                 if (program.form1.MyMacroTable[keynumtoscan[keynum] + program.form1.layernum * program.form1.Layer2Offset].macro == "00 00 00 00") 
                 {
@@ -581,7 +573,7 @@ namespace MelbeNo
                     numUpDn.Value = System.Convert.ToInt32(s.Substring(0, (s.IndexOf("[msec]") - 1)));
                     tdselected = false;
                     numUpDn.Enabled = true;
-                    LblADesc.Text = "Selected: " + "Time Delay"; ;
+                    LblADesc.Text = "Selected: Time Delay";
                 }
                 else
                 {
@@ -686,7 +678,7 @@ namespace MelbeNo
                         }
                         else
                         {
-                            LblADesc.Text = "Selected: " + "Time Delay"; ;
+                            LblADesc.Text = "Selected: Time Delay";
                         }
                     }
                 }
@@ -784,8 +776,6 @@ namespace MelbeNo
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            int d = dataGridView1.Rows.Count;
-
             while (dataGridView1.Rows.Count > 1)
             {
                 dataGridView1.Rows.RemoveAt(0);
@@ -801,9 +791,6 @@ namespace MelbeNo
         private void UpdateMacros()
         {
             int index;
-            int time;
-
-            UInt32 q;
 
             // The grid has to be written back into the press or release arrays before they are
             // re-read, otherwise this would encode the previous contents.
@@ -1107,7 +1094,7 @@ namespace MelbeNo
 
             // Clears all 300 records, covering both layers of every key, before the other device's
             // layout is loaded.
-            for (int i = 0; i < (300); i++) //clear the macro tables
+            for (int i = 0; i < 300; i++) //clear the macro tables
             {
                 MyMacroTable[i].macro = "";
                 MyMacroTable[i].description[0] = "";
@@ -1159,7 +1146,7 @@ namespace MelbeNo
             selectedfile = "Untitled";
             this.Text = appname + " - " + System.IO.Path.GetFileName(selectedfile);
 
-            for (int i = 0; i < (300); i++) //clear the macro tables
+            for (int i = 0; i < 300; i++) //clear the macro tables
             {
                 MyMacroTable[i].macro = "";
                 MyMacroTable[i].description[0] = "";

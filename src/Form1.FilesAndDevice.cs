@@ -23,17 +23,14 @@ namespace MelbeNo
         {
             int i = 0;
             int N = 0;
-            int j, k, u;
-
-            byte[] buf = null;
-            byte[] blk = null;
+            int j, k;
 
             // The image is indexed directly by device address, so every address a line or a
             // key-map entry names must stay below 16000.
-            blk = new byte[16000];
-            buf = new byte[80];
+            byte[] blk = new byte[16000];
+            byte[] buf = new byte[80];
            
-            for (int r1 = 0; r1 < (int)readmacros.Count; r1++)
+            for (int r1 = 0; r1 < readmacros.Count; r1++)
             {
 
                 int m = 0;
@@ -71,8 +68,7 @@ namespace MelbeNo
             // The key map holds 256 two-byte entries (512 bytes) starting at KeyMapStart, so keys
             // 0 to 255 cover both layers of 128 keys.
             j = 512 + KeyMapStart;
-            u = 0;
-            for (i = (int)KeyMapStart; i < j; i = i + 2)
+            for (i = KeyMapStart; i < j; i = i + 2)
             {
                 // An entry whose two bytes are both zero marks an unprogrammed key and is skipped,
                 // so that key's macro keeps whatever the caller set beforehand.
@@ -83,10 +79,9 @@ namespace MelbeNo
                     adr = (adr << 8) & 0xFF00;
                     adr += blk[i]; 
                     // A macro starting with 0x04 or 0x02 is read as a fixed two-byte record. Any
-                    // other macro has a four-byte header whose bytes 1 and 2 are combined
-                    // big-endian with byte 3 added. For example 00 01 02 gives (1<<8)+2+4 = 262?
-                    // No: bytes 1 and 2 are high and low of one value and byte 3 is added to it,
-                    // so 0x00, 0x01, 0x02 give 0x0001+0x02+4 = 7 bytes in all.
+                    // other macro has a four-byte header: bytes 1 and 2 are the key-down count,
+                    // high byte first, and byte 3 the key-up count. The record is both counts plus
+                    // the four header bytes, so 00 00 05 02 gives 5 + 2 + 4 = 11 bytes in all.
                     if (blk[adr] != 0x04 && blk[adr] != 0x02)
                     {
                         N = blk[adr + 1];
@@ -100,10 +95,7 @@ namespace MelbeNo
                     }
                     
                     // Key index within the 256-entry map: entry offset 6 gives key 3.
-                    k = (i - (int)KeyMapStart) / 2;
-                    // u tracks the highest programmed key, though nothing later in this method
-                    // reads it.
-                    if (k > u) { u = k; }
+                    k = (i - KeyMapStart) / 2;
 
                     MyMacroTable[k].macro = "";
 
@@ -232,9 +224,9 @@ namespace MelbeNo
                     i = 0;
                 else if ((sLine == "L2 {"))
                 {
-                    // Layer 2 entries are placed at kk + 128. This assumes Layer2Offset is 128,
-                    // because the layer-2 key display reads them at keynumtoscan + Layer2Offset.
-                    i = 128;
+                    // Layer 2 entries are placed at kk + Layer2Offset, where the layer-2 key
+                    // display reads them.
+                    i = Layer2Offset;
                 }
                 else if (sLine.Substring(0, 1) == "D")
                 {
@@ -276,35 +268,35 @@ namespace MelbeNo
                     // Each setting is two hex digits after its tag. A tag missing from the line
                     // leaves s2 holding the previous setting's value, and that value is then
                     // applied to the next field.
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
 
                     program.form3.TxtPace.Text = HexToBin(s2).ToString();
 
                     j1 = sLine.IndexOf("Echo=");
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
 
                     program.form3.ChkEcho.Checked = true;
                     if (s2 == "00") program.form3.ChkEcho.Checked = false;
 
                     j1 = sLine.IndexOf("Flow=");
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
 
                     program.form3.ChkFlow.Checked = false;
                     if (s2 == "01") program.form3.ChkFlow.Checked = true;
 
                     j1 = sLine.IndexOf("Xon=");
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 4, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 4, 2);
 
                     program.form3.TxtXon.Text = s2;
 
                     j1 = sLine.IndexOf("Xoff=");
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
 
                     program.form3.TxtXoff.Text = s2;
 
                     j1 = sLine.IndexOf("Baud=");
                     string s3 = "03";
-                    if ((int)j1 != -1) s3 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s3 = sLine.Substring(j1 + 5, 2);
                     // Baud and Parity are parsed as decimal for the form3 combo boxes, which is
                     // the same as hex for the codes 00 to 07 that TsSave_Click writes.
                     program.form3.CboBaudRate.SelectedIndex = Convert.ToInt16(s3);
@@ -312,18 +304,17 @@ namespace MelbeNo
 
                     j1 = sLine.IndexOf("Parity=");
                     string s4 = "00";
-                    if ((int)j1 != -1) s4 = sLine.Substring(j1 + 7, 2);
+                    if (j1 != -1) s4 = sLine.Substring(j1 + 7, 2);
                     program.form3.CboParity.SelectedIndex = Convert.ToInt16(s4);
                     program.form3.paritychanged = false;
 
                     j1 = sLine.IndexOf("Port=");
-                    if ((int)j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
+                    if (j1 != -1) s2 = sLine.Substring(j1 + 5, 2);
 
                     // Maps a baud code to a form2 combo index. Code 3 (9600) goes to index 0, and
                     // codes 0 to 2 move up by one, so form2's list has 9600 first. A code of 8 or
                     // more throws.
-                    int[] myArray = null;
-                    myArray = new int[8];
+                    int[] myArray = new int[8];
                     myArray[0] = 1;
                     myArray[1] = 2;
                     myArray[2] = 3;
@@ -363,7 +354,7 @@ namespace MelbeNo
                     // CboPort_SelectedIndexChanged, which reopens it.
                     if ((s2.Trim() != "") && CboPort.Items.Count > 0)
                     {
-                        for (int j = 0; j < (int)CboPort.Items.Count; j++)
+                        for (int j = 0; j < CboPort.Items.Count; j++)
                         {
                             if (CboPort.Items[j].ToString() == "COM" + HexToBin(s2))
                             {
@@ -470,8 +461,7 @@ namespace MelbeNo
             StreamWriter objWriter = File.CreateText(selectedfile);
             
             string quote = "\"";
-            string devdes = devicedes;
-            string s = "D" + quote + devdes + quote;
+            string s = "D" + quote + devicedes + quote;
 
             objWriter.WriteLine(s);
 
@@ -480,11 +470,10 @@ namespace MelbeNo
             // throws in Convert.ToByte.
             if (serialPort1.PortName.Length > 3) port = BinToHex(Convert.ToByte(serialPort1.PortName.Substring(3, serialPort1.PortName.Length - 3)));
             string baud = "03";
-            int baudi = serialPort1.BaudRate;
 
             // These baud codes are the ones TSOpen_Click maps back. Any rate not listed is saved
             // as "03", which is 9600.
-            switch (baudi)
+            switch (serialPort1.BaudRate)
             {
                 case 1200:
                     baud = "00";
@@ -518,10 +507,8 @@ namespace MelbeNo
             if (serialPort1.Parity == System.IO.Ports.Parity.Even) parity = "01";
             else if (serialPort1.Parity == System.IO.Ports.Parity.Odd) parity = "02";
 
-            string pace = "00";
-
             // Throws if the Pace text is not a number from 0 to 255.
-            pace = BinToHex(Convert.ToByte(program.form3.TxtPace.Text));
+            string pace = BinToHex(Convert.ToByte(program.form3.TxtPace.Text));
 
             string echo = "01";
 
@@ -541,7 +528,7 @@ namespace MelbeNo
 
             objWriter.WriteLine("L1 {");
 
-            int layer2 = 128;
+            int layer2 = Layer2Offset;
 
             // With a second layer, slots 0 to 127 go under L1 and slots 128 to 299 under L2. L2
             // keys are saved relative to 128, so slot 300 and above are never written.
@@ -622,17 +609,15 @@ namespace MelbeNo
             StreamWriter objWriter = File.CreateText(selectedfile);
 
             string quote = "\"";
-            string devdes = devicedes;
-            string s = "D" + quote + devdes + quote;
+            string s = "D" + quote + devicedes + quote;
 
             objWriter.WriteLine(s);
 
             string port = "  ";
             if (serialPort1.PortName.Length > 3) port = BinToHex(Convert.ToByte(serialPort1.PortName.Substring(3, serialPort1.PortName.Length - 3)));
             string baud = "03";
-            int baudi = serialPort1.BaudRate;
 
-            switch (baudi)
+            switch (serialPort1.BaudRate)
             {
                 case 1200:
                     baud = "00";
@@ -666,9 +651,7 @@ namespace MelbeNo
             if (serialPort1.Parity == System.IO.Ports.Parity.Even) parity = "01";
             else if (serialPort1.Parity == System.IO.Ports.Parity.Odd) parity = "02";
 
-            string pace = "00";
-
-            pace = BinToHex(Convert.ToByte(program.form3.TxtPace.Text));
+            string pace = BinToHex(Convert.ToByte(program.form3.TxtPace.Text));
 
             string echo = "01";
 
@@ -688,7 +671,7 @@ namespace MelbeNo
 
             objWriter.WriteLine("L1 {");
 
-            int layer2 = 128;
+            int layer2 = Layer2Offset;
 
             if (Layer2Offset != 0)
             {
@@ -748,7 +731,6 @@ namespace MelbeNo
 
         private void clearKepadToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int i = dataGridView1.Rows.Count;
 
             // Removes every row but the last, which is the new-row placeholder of an editable grid
             // and cannot be removed.
@@ -1101,20 +1083,18 @@ namespace MelbeNo
 
             program.form1.Cursor = Cursors.WaitCursor;
 
-            int[] j = null;
-            j = new int[300];
+            int[] keyaddress = new int[300];
 
             int j1;
 
-            for (j1 = 0; j1 < 300; j1++) { j[j1] = 0; }
+            for (j1 = 0; j1 < 300; j1++) { keyaddress[j1] = 0; }
 
             int k;
-            int layer2 = 128;
-            int startkeymap = KeyMapStart;
+            int layer2 = Layer2Offset;
          
             // Macros start after the map. The map takes 128 * 4 = 512 bytes, so with KeyMapStart
-            // at 0x100 the first macro sits at 0x300.
-            k = layer2 * 4 + startkeymap;
+            // at 32 the first macro sits at 544.
+            k = layer2 * 4 + KeyMapStart;
 
             int l = k;
 
@@ -1126,16 +1106,16 @@ namespace MelbeNo
                     // unprogrammed.
                     if (MyMacroTable[j1].macro == "00 00 00 00")
                     {
-                        j[j1] = 0;
+                        keyaddress[j1] = 0;
                     }
                     else
                     {
-                        j[j1] = l;
+                        keyaddress[j1] = l;
                         // A macro of n bytes is 3n-1 characters of "XX " text, so (length+1)/3
                         // gives n. For example "01 02 03" is 8 characters, giving 3 bytes. This
                         // only holds for single-spaced text, and the same spacing is assumed when
                         // the byte stream is cut below.
-                        l += (int)(MyMacroTable[j1].macro.Length + 1) / 3;
+                        l += (MyMacroTable[j1].macro.Length + 1) / 3;
                     }
                 }
 
@@ -1143,31 +1123,20 @@ namespace MelbeNo
 
             int m = 16;
 
-            string so = "";
+            string cmd = "";
 
             j1 = 0;
-            string[] h = null;
             while (j1 < layer2 * 2)
             {
-                so = "";
-
-                h = new string[36];
-
-                h[1] = "bc";
                 // Each command carries its map address, KeyMapStart + 2*j1, low byte first.
-                h[2] = BinToHex((byte)((int)(2 * j1 + startkeymap)));
-                h[3] = BinToHex((byte)((2 * j1 + startkeymap) >> 8));
-
-                so = so + h[1] + h[2] + h[3];
+                cmd = "bc" + BinToHex((byte)(2 * j1 + KeyMapStart)) + BinToHex((byte)((2 * j1 + KeyMapStart) >> 8));
 
                 for (int uu = 0; uu < m; uu++)
                 {
-                    h[4  + 2 * uu] = BinToHex((byte)(int)j[j1 + uu]);
-                    h[5 + 2 * uu] = BinToHex((byte)(j[j1 + uu] >> 8));
-                    so = so + h[4 + 2 * uu] + h[5 + 2 * uu];
+                    cmd = cmd + BinToHex((byte)keyaddress[j1 + uu]) + BinToHex((byte)(keyaddress[j1 + uu] >> 8));
                 }
                
-                serialPort1.WriteLine("\n" + so + ";");         
+                serialPort1.WriteLine("\n" + cmd + ";");         
 
                 System.Threading.Thread.Sleep(500);
  
@@ -1175,43 +1144,29 @@ namespace MelbeNo
 
             }
 
-            string deep = "";
+            string bytes = "";
 
             // Macros are joined in key order, which is the same order their addresses were given
             // above, so each one lands at the address the map records.
             for (int j2 = 0; j2 < layer2 * 2; j2++)
             {
-                if (j[j2] != 0)
+                if (keyaddress[j2] != 0)
                 {
-                    deep = deep + MyMacroTable[j2].macro.Trim().ToUpper() + " ";
+                    bytes = bytes + MyMacroTable[j2].macro.Trim().ToUpper() + " ";
                 }
             }
 
-            int dep = k;
-
-            j1 = 1;
+            int address = k;
 
             bool breakout = false;
 
             while (!breakout)
             {
-                so = "";
+                cmd = "bc" + BinToHex((byte)address) + BinToHex((byte)(address >> 8));
 
-                h = new string[36];
-                for (int uu = 0; uu < 36; uu++)
-                {
-                    h[uu] = "";
-                }
+                bytes = bytes.Trim();
 
-                h[1] = "bc";
-                h[2] = BinToHex((byte)((int)(dep)));
-                h[3] = BinToHex((byte)(dep >> 8));
-
-                deep = deep.Trim();
-
-                int c = deep.Length;
-
-                so = so + h[1] + h[2] + h[3];
+                int c = bytes.Length;
 
                 // More than 96 characters means at least 32 bytes remain, so exactly 32 are sent
                 // and the address moves on by 2*m = 32. The last chunk sends whatever is left and
@@ -1220,35 +1175,30 @@ namespace MelbeNo
                 {
                     for (int j2 = 0; j2 < 32; j2++)
                     {
-                        string b = deep.Substring(0, 2);
-                        h[j2 + 4] = b;
-                        deep = deep.Remove(0, 2);
-                        deep = deep.Trim();
-                        so += h[j2 + 4];
+                        cmd += bytes.Substring(0, 2);
+                        bytes = bytes.Remove(0, 2);
+                        bytes = bytes.Trim();
                     }
                 }
                 else
                 {
-                    int x = (int)(c + 1) / 3;
+                    int x = (c + 1) / 3;
 
                     for (int j2 = 0; j2 < x; j2++)
                     {
-                        string b = deep.Substring(0, 2);
-                        h[j2 + 4] = b;
-                        deep = deep.Remove(0, 2);
-                        deep = deep.Trim();
-                        so += h[j2 + 4];
+                        cmd += bytes.Substring(0, 2);
+                        bytes = bytes.Remove(0, 2);
+                        bytes = bytes.Trim();
                     }
 
                     breakout = true;
                 }
                 
-                serialPort1.WriteLine("\n" + so + ";");
+                serialPort1.WriteLine("\n" + cmd + ";");
 
                 System.Threading.Thread.Sleep(500);
 
-                dep = dep + 2 * m;
-                j1 = j1 + 6 * m;
+                address = address + 2 * m;
 
             }
 

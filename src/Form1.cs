@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Text; //for stringbuilder class
 using System.IO.Ports;
 
 namespace MelbeNo
@@ -637,9 +636,7 @@ namespace MelbeNo
 		/// </summary>
 		public static string BinToHex(byte value)
 		{
-			StringBuilder hexvalue = new StringBuilder("");
-			hexvalue.Append(value.ToString("X2"));
-			return hexvalue.ToString();
+			return value.ToString("X2");
 		}
 
 		/// <summary>
@@ -701,9 +698,9 @@ namespace MelbeNo
 		{
 			//numeric testing
 			MyMacroTable[0].macro = "04";
-			MyMacroTable[0 + 128].macro = "04";
+			MyMacroTable[Layer2Offset].macro = "04";
 			MyMacroTable[0].description[0] = "Layer Toggle";
-			MyMacroTable[0 + 128].description[1] = "Layer Toggle";
+			MyMacroTable[Layer2Offset].description[1] = "Layer Toggle";
 			string[] key = new string[14];
 			key[0] = "30";
 			key[1] = "31";
@@ -743,11 +740,11 @@ namespace MelbeNo
 				// Removes the leading comma left by the first ", " join.
 				passDescription = passDescription.Remove(0, 1);
 				//press
-				MyMacroTable[keynumtoscan[i]].macro = "00 00 " + BinToHex((byte)(len + 2 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1)) + " " + macro.Trim() + " 0A";
+				MyMacroTable[keynumtoscan[i]].macro = "00 00 " + BinToHex((byte)(len + 2 + 1)) + " " + BinToHex(0) + " FF " + BinToHex((byte)(len + 1)) + " " + macro.Trim() + " 0A";
 				MyMacroTable[keynumtoscan[i]].description[0] = "Ascii";
 				pressmacros[0][i] = passDescription.Trim() + ", 0A, ";
                 //press2
-				MyMacroTable[keynumtoscan[i] + Layer2Offset].macro = "00 00 " + BinToHex((byte)(len + 2 + 1 + 1)) + " " + BinToHex((byte)0) + " FF " + BinToHex((byte)(len + 1 + 1)) + " " + macro.Trim() + " " + endkey + " 0A";
+				MyMacroTable[keynumtoscan[i] + Layer2Offset].macro = "00 00 " + BinToHex((byte)(len + 2 + 1 + 1)) + " " + BinToHex(0) + " FF " + BinToHex((byte)(len + 1 + 1)) + " " + macro.Trim() + " " + endkey + " 0A";
 				MyMacroTable[keynumtoscan[i] + Layer2Offset].description[1] = "Ascii";
 				pressmacros[1][i] = passDescription.Trim() + ", " + endkey + ", 0A, ";
 			}
@@ -804,7 +801,6 @@ namespace MelbeNo
 			releasemacros[layernum][keynum] = "";
 			MyMacroTable[keynumtoscan[keynum] + (layernum * Layer2Offset)].description[layernum] = "";
 			LblDescription.Text = "Description:  " + MyMacroTable[keynumtoscan[keynum] + layernum * Layer2Offset].description[layernum];
-			int numrows = dataGridView1.Rows.Count;
 			// Stops at one row so the grid's new-entry row is kept.
 			while (dataGridView1.Rows.Count > 1)
 			{
@@ -923,13 +919,12 @@ namespace MelbeNo
 
             // Header layout: byte 0 at chars 0-1, byte 1 at 3-4, byte 2 at 6-7, byte 3 at 9-10.
             // ssize joins byte 1 (high) and byte 2 (low); for "00 00 05 00 ..." it gives 5.
-            int size = Convert.ToInt32(HexToBin(strinput.Substring(0, 2)));
-            int ssizel = Convert.ToInt32(HexToBin(strinput.Substring(6, 2)));
-            int ssizeh = Convert.ToInt32(HexToBin(strinput.Substring(3, 2)));
-            int ssize = (256 * ssizeh) + ssizel; ;
+            int ssizel = HexToBin(strinput.Substring(6, 2));
+            int ssizeh = HexToBin(strinput.Substring(3, 2));
+            int ssize = (256 * ssizeh) + ssizel;
 			// Byte 3 holds how many bytes at the end of the body belong to the second list; 0 puts
 			// the whole body in the first list.
-			int numinputs = Convert.ToInt32(HexToBin(strinput.Substring(9, 2)));
+			int numinputs = HexToBin(strinput.Substring(9, 2));
 			string presskeys = "";
 			string releasekeys = "";
 			if (strinput.Length < 15 && strinput.Length > 0)
