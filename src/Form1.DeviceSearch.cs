@@ -204,11 +204,11 @@ namespace MelbeNo
           AssignscanCode();
           if (serialPort1.IsOpen)
           {
-            toolStripStatusLabel1.Text = (devicedes + " on " + CboPort.Text);
+            toolStripStatusLabel1.Text = devicedes + " on " + CboPort.Text;
           }
           else
           {
-            toolStripStatusLabel1.Text = ("Problem opening port");
+            toolStripStatusLabel1.Text = "Problem opening port";
             CboPort.SelectedIndex = -1;
           }
           if (friendlyname == "XK-128 V-COM")
@@ -279,7 +279,7 @@ namespace MelbeNo
       }
       else
       {
-        toolStripStatusLabel1.Text = ("No serial port");
+        toolStripStatusLabel1.Text = "No serial port";
         return;
       }
             
@@ -373,11 +373,11 @@ namespace MelbeNo
         AssignscanCode();
         if (serialPort1.IsOpen)
         {
-          toolStripStatusLabel1.Text = (devicedes + " on " + CboPort.Text);
+          toolStripStatusLabel1.Text = devicedes + " on " + CboPort.Text;
         }
         else
         {
-          toolStripStatusLabel1.Text = ("Problem opening port");
+          toolStripStatusLabel1.Text = "Problem opening port";
           CboPort.SelectedIndex = -1;
           program.form2.CboPortsFound.SelectedIndex = -1;
         }
@@ -393,7 +393,7 @@ namespace MelbeNo
       }
       else
       {
-        toolStripStatusLabel1.Text = ("No PI Device");
+        toolStripStatusLabel1.Text = "No PI Device";
       }        
     }
 
@@ -456,13 +456,13 @@ namespace MelbeNo
         System.Media.SystemSounds.Beep.Play();
         return;
       }
-      string test1 = TxtRaw3.Text;
-      string test2 = "";
+      string code = TxtRaw3.Text;
+      string desc = "";
       try
       {        
         // Any failure here, whether bad hex or a code outside the table, is reported as an invalid
         // entry.
-        test2 = asciitochar[Convert.ToByte(test1, 16)];
+        desc = asciitochar[Convert.ToByte(code, 16)];
       }
       catch
       {
@@ -477,44 +477,44 @@ namespace MelbeNo
       {
         dataGridView1.CurrentCell = dataGridView1[0, 0];
       }
-      int klo = dataGridView1.CurrentCell.RowIndex;
+      int row = dataGridView1.CurrentCell.RowIndex;
       // On the last row the entry is written in place and the cursor moves to the row just added.
-      if (klo == dataGridView1.Rows.Count - 1)//At bottom row
+      if (row == dataGridView1.Rows.Count - 1)//At bottom row
       {        
         dataGridView1.Rows.Add();
-        dataGridView1[1, klo].Value = test1;
+        dataGridView1[1, row].Value = code;
         // Column 0 shows a character only when the lookup gives exactly one character.
-        if (test2.Length == 1)
+        if (desc.Length == 1)
         {
-          dataGridView1[0, klo].Value = test2;
+          dataGridView1[0, row].Value = desc;
         }
-        dataGridView1.CurrentCell = dataGridView1[0, klo + 1];
+        dataGridView1.CurrentCell = dataGridView1[0, row + 1];
         dataGridView1.BeginEdit(true);
       }
-      else if (dataGridView1[1, klo].Value == null)
+      else if (dataGridView1[1, row].Value == null)
       {
-        dataGridView1[1, klo].Value = test1;
-        if (test2.Length == 1)
+        dataGridView1[1, row].Value = code;
+        if (desc.Length == 1)
         {
-          dataGridView1[0, klo].Value = test2;
+          dataGridView1[0, row].Value = desc;
         }
         
       }
       else
       {
-        string rrr = "";
-        if (test2.Length == 1)
+        string character = "";
+        if (desc.Length == 1)
         {
-          rrr = test2;
+          character = desc;
         }        
         // A filled row is never overwritten. The new entry is inserted above it and the rows below
         // shift down.
-        dataGridView1.Rows.Insert(klo, rrr, test1);
+        dataGridView1.Rows.Insert(row, character, code);
         dataGridView1.BeginEdit(true);
       }      
       contextMenuStrip1.Close();
       UpdateMacros();
-      dataGridView1.FirstDisplayedScrollingRowIndex = klo;
+      dataGridView1.FirstDisplayedScrollingRowIndex = row;
     }
     
     private void toolStripButton4_Click_1(object sender, EventArgs e)
@@ -670,17 +670,17 @@ namespace MelbeNo
           if (reset.Substring(max - 1, 1) != " " && reset.Substring(max, 1) != " ")
           {
             int rd = 1;
-            string kk = "";
-            while (kk != " ")
+            string character = "";
+            while (character != " ")
             {
-              kk = reset.Substring(max - 1 - rd, 1);
+              character = reset.Substring(max - 1 - rd, 1);
               rd++;
             }
             int rd2 = 1;
-            kk = "";
-            while (kk != " ")
+            character = "";
+            while (character != " ")
             {
-              kk = reset.Substring(max - 1 + rd2, 1);
+              character = reset.Substring(max - 1 + rd2, 1);
               rd2++;
             }
             if (rd <= rd2)
@@ -710,7 +710,7 @@ namespace MelbeNo
         }
       }
 
-      DialogResult dr = MessageBox.Show(reset2, "Temporary Reset", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button2);
+      MessageBox.Show(reset2, "Temporary Reset", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button2);
     }
 
     private void clearKepadToolStripMenuItem_Click_1(object sender, EventArgs e)
