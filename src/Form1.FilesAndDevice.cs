@@ -16,7 +16,7 @@ namespace MelbeNo
 
         /// <summary>
         /// Rebuilds a device memory image from the hex lines collected in readmacros, then walks
-        /// the key map in that image to fill macro for every programmed key. Each key-map entry is
+        /// the key map in that image to fill the macro of every programmed key. Each key-map entry is
         /// a two-byte little-endian address of that key's macro in the same image.
         /// </summary>
         private void FillMacros()
@@ -125,10 +125,8 @@ namespace MelbeNo
         /// </summary>
         private void ParseData()
         {
-            int n;
             string x;
 
-            n = RxString.Length;
             // This must match, character for character, the read command that
             // toolStripMenuItem1_Click sends, or no reply is ever found.
             x = "\n" + "BF" + BinToHex((byte)KeyMapStart) + "00000E" + ";";
