@@ -70,14 +70,14 @@ namespace MelbeNo
 			if (!program.form1.enableforwriting())
 				return;
 			// The stored settings from address 01: baud, parity, pace, echo, flow, xon, xoff.
-			string so = "bc0100" + Form1.BinToHex((byte)CboBaudRate.SelectedIndex)
+			string cmd = "bc0100" + Form1.BinToHex((byte)CboBaudRate.SelectedIndex)
 				+ Form1.BinToHex((byte)CboParity.SelectedIndex)
 				+ Form1.BinToHex((byte)pace)
 				+ (ChkEcho.Checked ? "01" : "00")
 				+ (ChkFlow.Checked ? "01" : "00")
 				+ Form1.BinToHex(Form1.HexToBin(TxtXon.Text))
 				+ Form1.BinToHex(Form1.HexToBin(TxtXoff.Text));
-			program.form1.serialPort1.WriteLine("\n" + so + ";");
+			program.form1.serialPort1.WriteLine("\n" + cmd + ";");
 			BtnOK.Enabled = false;
 			Close();
 			if (baudchanged || paritychanged)
