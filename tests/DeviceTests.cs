@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MelbeNo.Tests
 {
-	/// <summary>The device jobs, against the keypad stand-in on COM5.</summary>
+	/// <summary>Reading, writing and setting up the keypad stand-in on COM5.</summary>
 	public class DeviceTests
 	{
 		const string EnableBox = "Enable Device for Writing";
@@ -15,7 +15,7 @@ namespace MelbeNo.Tests
 		/// <summary>Opens COM5 with Device > Set Port... and waits for the identify reply.</summary>
 		internal static void Open()
 		{
-			// Bytes that a job before left unread would come before the identify reply.
+			// Bytes that an earlier test left unread would come before the identify reply.
 			App.Call("button3_Click");
 			int count = -1;
 			App.Wait(() =>
@@ -70,7 +70,7 @@ namespace MelbeNo.Tests
 
 		/// <summary>
 		/// Writes keypad memory with e0 and bc from the Send box, and waits for the echo, so that no
-		/// echo is still arriving when the next job reads the port.
+		/// echo is still arriving when the next test reads the port.
 		/// </summary>
 		internal static void Poke(int address, string hex)
 		{

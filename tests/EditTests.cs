@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MelbeNo.Tests
 {
-	/// <summary>The editing jobs on the main window, through Form1's own handlers.</summary>
+	/// <summary>Editing keys on the main window, through Form1's own handlers.</summary>
 	public class EditTests
 	{
 		/// <summary>A new layout, the green layer and the Press list, with key n selected.</summary>

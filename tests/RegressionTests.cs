@@ -5,8 +5,9 @@ using Xunit;
 
 namespace MelbeNo.Tests
 {
-	/// <summary>The four slips of the first commit, each mended in place.</summary>
-	public class SlipTests
+	/// <summary>Faults that were fixed in the device search, the 128-key layout, Write and the
+	/// record reader, so that none comes back.</summary>
+	public class RegressionTests
 	{
 		static int VisibleKeys()
 		{

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace MelbeNo.Tests
 {
-	/// <summary>The rules the editing, file and device jobs rest on.</summary>
+	/// <summary>The rules that editing, files and the keypad rest on.</summary>
 	public class RuleTests
 	{
 		[Fact]
