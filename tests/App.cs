@@ -6,8 +6,11 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+// All tests share one program and one keypad, so the classes run in one fixed order.
+[assembly: TestCollectionOrderer("MelbeNo.Tests.ByName", "MelbeNo.Tests")]
 
 namespace MelbeNo.Tests
 {
@@ -226,6 +229,14 @@ namespace MelbeNo.Tests
 			Button = button;
 			Fill = fill;
 			Again = again;
+		}
+	}
+
+	public class ByName : ITestCollectionOrderer
+	{
+		public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> testCollections)
+		{
+			return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
 		}
 	}
 }

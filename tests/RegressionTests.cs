@@ -17,6 +17,8 @@ namespace MelbeNo.Tests
 		[Fact]
 		public void DeviceXk128WithNoKeypadAttachedDrawsThe128KeyLayout()
 		{
+			// After a port opens, timer1 puts back the layout of the keypad found there.
+			App.Wait(() => !App.Get<Timer>("timer1").Enabled, "the port search to end");
 			App.Set("changes", false);
 			App.Call("vCOMToolStripMenuItem_Click");
 			Assert.Equal(128, VisibleKeys());
