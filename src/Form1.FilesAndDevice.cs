@@ -1085,8 +1085,6 @@ namespace MelbeNo
 
             int j1;
 
-            for (j1 = 0; j1 < 300; j1++) { keyaddress[j1] = 0; }
-
             int k;
             int layer2 = Layer2Offset;
          
